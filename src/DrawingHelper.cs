@@ -744,6 +744,9 @@ namespace WTeXEdit2016 {
             float count, dx, dy, stepX, stepY, dashLength;
             float mmPerPixX = 25.4f / g.DpiX;
             float mmPerPixY = 25.4f / g.DpiY;
+            // With iopt 1 the kind comes from the last finished figure, because ButtonNo has
+            // already been reset to 0 (as in DirectLine).
+            int kind = iopt == 0 ? ButtonNo : PreButton;
             p = new Pen(Color.Black) { DashStyle = DashStyle.Dash };
             g.DrawLine(p, xx1, yy1, xx2, yy2);
             if (iopt == 0) {
@@ -789,7 +792,7 @@ namespace WTeXEdit2016 {
                 txtV08.Text = Convert.ToString(dashLength);
                 // The arrow is added for the mouse mode (6) and for the keyed-in mode (12).
                 // ButtonNo still holds that mode here because MouseUp clears it only afterwards.
-                if (ButtonNo == 6 || ButtonNo == 12) {
+                if (kind == 6 || kind == 12) {
                     ArrowHead(g, xx1, yy1, xx2, yy2);
                     // The arrow \vector starts one step before the end point, so its tip lands on
                     // the end point.
@@ -801,7 +804,7 @@ namespace WTeXEdit2016 {
             }
             result = ComMulti + txtV01.Text + "," + txtV02.Text + ")(" + txtV03.Text + "," + txtV04.Text + "){";
             result = result + txtV05.Text + "}{\\line(" + txtV06.Text + "," + txtV07.Text + "){" + txtV08.Text + "}}";
-            if (ButtonNo == 6 || ButtonNo == 12) {
+            if (kind == 6 || kind == 12) {
                 result = result + ComPut + txtV09.Text + "," + txtV10.Text + "){\\vector(" + txtV06.Text + "," + txtV07.Text + "){" + txtV08.Text + "}}";
             }
             return result;
@@ -1346,9 +1349,11 @@ namespace WTeXEdit2016 {
                 dirY = point.yp / count;
                 txtV03.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));
                 txtV04.Text = Convert.ToString(Math.Round((double)dirY, 1, MidpointRounding.AwayFromZero));
+                // The dash is half the x step in mm, taken before the slope is scaled by 10, as
+                // BreakLine does.
+                length = Math.Abs(dirX) / 2f;
                 dirX = 10f * dirX;
                 dirY = 10f * dirY;
-                length = Math.Abs(dirX) / 2f;
                 lineAngle = (float)Math.Atan((double)(py / px));
                 slantLength = dashLength / (float)Math.Cos((double)lineAngle);
                 if (dirX == 0f) {
@@ -1376,9 +1381,9 @@ namespace WTeXEdit2016 {
                 point = Rotate(px, py, theta);
                 dirX = 10f * point.xp;
                 dirY = 10f * point.yp;
-                // For a slanted \line the length is the horizontal run, so the rotated x component
-                // is used.
-                length = point.xp;
+                // For a slanted \line the length is the horizontal run: the line's full vector is
+                // lineLength / px times its slope, so the rotated run is that times the rotated x.
+                length = Math.Abs(lineLength * point.xp / px);
                 lineAngle = (float)Math.Atan((double)(py / px));
                 slantLength = lineLength / (float)Math.Cos((double)lineAngle);
                 if (dirX == 0d) {

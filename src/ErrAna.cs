@@ -248,9 +248,9 @@ namespace WTeXEdit2016
             {
                 gErrStr[27] = "";
                 gErrIndex[1] = 1;
-                // Code 30 is the "File ended" case. The text before the error then comes from the
-                // line preceding the first "!", with a trailing "\par" cut off.
-                if (iL == 30)
+                // Code 30 is the "File ended" case of the first error. The text before the error then
+                // comes from the line preceding the first "!", with a trailing "\par" cut off.
+                if (gErrIndex[0] == 30)
                 {
                     // Only a "\par" starting within the first few characters is found. Otherwise
                     // the last 4 characters are dropped.
@@ -433,11 +433,12 @@ namespace WTeXEdit2016
                 case "I can'":
                     if (Program.Mid(gErrStr[i], 11, 4) == "find")
                     {
-                        iErr = IdErr(10, i, 21, 0, "ﾌｧｲﾙ ", " が \r\n  見つかりません.");
+                        // The file name stands between "`" and "'", from position 22.
+                        iErr = IdErr(10, i, 22, gErrStr[i].IndexOf("'", 21) - 21, "ﾌｧｲﾙ ", " が \r\n  見つかりません.");
                     }
                     else
                     {
-                        iErr = IdErr(11, i, 25, 0, "ﾌｧｲﾙ ", " に \r\n  書込みできません.");
+                        iErr = IdErr(11, i, 26, gErrStr[i].IndexOf("'", 25) - 25, "ﾌｧｲﾙ ", " に \r\n  書込みできません.");
                     }
                     break;
 
@@ -456,7 +457,7 @@ namespace WTeXEdit2016
                     iErr = IdErr(14, i, 17, Ip - 17, EmWd2 + "ﾓｰﾄﾞでは \r\n", "  は使用できません.");
                     break;
 
-                case "Illeag":
+                case "Illega":
                     if (Program.Mid(gErrStr[i], 11, 4) == "unit")
                     {
                         iErr = IdErr(15, i, 28, 2, "ｻｲｽﾞの単位が違います. \r\n  単位は", "として扱います.");
@@ -624,8 +625,9 @@ namespace WTeXEdit2016
                     break;
 
                 case "Somet":
-                    Ip = gErrStr[i].IndexOf(" ", 37);
-                    iErr = IdErr(34, i, 37, Ip - 36, "", "が落ちているかも知れない.何かがおかしい.");
+                    // The missing command starts at the backslash after "perhaps a missing ".
+                    Ip = gErrStr[i].IndexOf("\\", 37);
+                    iErr = IdErr(34, i, Ip + 1, 5, "", "が落ちているかも知れない.何かがおかしい.");
                     break;
 
                 // "\math..." errors return 0 and keep their original text.
@@ -633,10 +635,10 @@ namespace WTeXEdit2016
                     break;
                 default:
                     // Other errors are recognised only when the word after the first token starts
-                    // with "Ended ".
+                    // with "ended ", as in "! LaTeX Error: \verb ended by end of line.".
                     Ip = gErrStr[i].IndexOf(" ", 16);
                     EmWd2 = Program.Mid(gErrStr[i], Ip + 2, 6);
-                    if (EmWd2 == "Ended ")
+                    if (EmWd2 == "ended ")
                     {
                         iErr = IdErr(29, i, 16, Ip - 15, "行末に至っても \r\n", "  の範囲が終わっていない.");
                     }

@@ -167,9 +167,8 @@ namespace WTeXEdit2016
                 }
 
                 Cursor.Current = Cursors.WaitCursor;
-                // The scan starts at the first child and stops one short of the last: a match on
-                // the last child is never tested, and if nothing matches j ends on the last index,
-                // so that node is expanded and the path is followed through it.
+                // The scan tests every child, the last one too; when none matches the saved path
+                // part, the walk ends here.
                 int j = myroot.FirstNode.Index;
                 do
                 {
@@ -184,7 +183,12 @@ namespace WTeXEdit2016
                         break;
                     }
                     j++;
-                } while (!(j >= myroot.LastNode.Index));
+                } while (j <= myroot.LastNode.Index);
+                if (j > myroot.LastNode.Index)
+                {
+                    Cursor.Current = Cursors.Default;
+                    return;
+                }
 
                 myroot.Nodes[j].Expand();
                 i++;
@@ -212,9 +216,10 @@ namespace WTeXEdit2016
                     var node = new TreeNode();
                     j++;
                     // Strips the searched path off the front of the full name; when pth does not
-                    // end in a backslash the leftover starts with one, which is then removed.
+                    // end in a separator the leftover starts with one ("\" or "/"), which is then
+                    // removed.
                     p = Program.Right(getfld, getfld.Length - pth.Length);
-                    if (p.Substring(0, 1) == @"\")
+                    if (p.Substring(0, 1) == @"\" || p.Substring(0, 1) == "/")
                     {
                         p = Program.Right(p, p.Length - 1);
                     }
@@ -240,7 +245,7 @@ namespace WTeXEdit2016
                     int le = getfiles.Length;
                     FT = Program.Right(getfiles, le - i2);
                     p = Program.Right(getfiles, getfiles.Length - pth.Length);
-                    if (p.Substring(0, 1) == @"\")
+                    if (p.Substring(0, 1) == @"\" || p.Substring(0, 1) == "/")
                     {
                         p = Program.Right(p, p.Length - 1);
                     }

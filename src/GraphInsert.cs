@@ -131,8 +131,8 @@ namespace WTeXEdit2016
             }
             else if (this.txtX1.Text != "0" | this.txtX2.Text != "0" | this.txtY1.Text != "0" | this.txtY2.Text != "0")
             {
-                Program.gSelText = Program.gSelText + ", bb=" + this.txtX1.Text + " " + this.txtX2.Text + " " +
-                                   this.txtY1.Text + " " + this.txtY2.Text;
+                Program.gSelText = Program.gSelText + ", bb=" + this.txtX1.Text + " " + this.txtY1.Text + " " +
+                                   this.txtX2.Text + " " + this.txtY2.Text;
             }
 
             if (this.TxtRotate.Text != "")

@@ -281,6 +281,7 @@ namespace WTeXEdit2016
             {
                 case 1:
                 // end
+                case 2:
                 case 3:
                     // The explanation line number is 1-based, so the selected index is shifted by
                     // one; a click with no selection gives iterm 0.

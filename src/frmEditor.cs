@@ -87,8 +87,9 @@ namespace WTeXEdit2016
 
         private void FrmEditor_FormClosed(Object eventSender, FormClosedEventArgs eventArgs)
         {
-            // Relies on openDocIndex having been set from Tag in FormClosing, which runs just
-            // before this handler.
+            // Set from Tag again: another document may have been activated since FormClosing
+            // (Mono activates the next MDI child before this handler runs).
+            Program.openDocIndex = Convert.ToInt32(Tag);
             Program.FState[Program.openDocIndex].Deleted = true;
             Program.MFTeX.Text = "WTeXEdit";
             Program.gJobPath = "";
