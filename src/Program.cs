@@ -190,9 +190,21 @@ namespace WTeXEdit2016
         }
 
         //--------------------------------- 文書への入力
+        /// <summary>
+        /// Puts str in place of the selection of the active document (at the caret when nothing
+        /// is selected), in color.
+        /// </summary>
         public static void ComInput(string str, Color color)
         {
-            ComSelInput(str, "", color, 0);
+            if (openDocIndex < 0)
+            {
+                return;
+            }
+            Document[openDocIndex].Activate();
+            RichTextBox rtf = Document[openDocIndex].RtfData;
+            rtf.Focus();
+            rtf.SelectionColor = color;
+            rtf.SelectedText = str;
         }
 
         /// <summary>
@@ -230,11 +242,13 @@ namespace WTeXEdit2016
             }
             Document[openDocIndex].Activate();
             RichTextBox rtf = Document[openDocIndex].RtfData;
-            if (rtf.Find(gFindString) < 0)
+            int pos = rtf.Text.IndexOf(gFindString, StringComparison.Ordinal);
+            if (pos < 0)
             {
                 MessageBox.Show(gFindString + " は見つかりません.");
                 return;
             }
+            rtf.Select(pos, gFindString.Length);
             rtf.ScrollToCaret();
             rtf.Focus();
         }

@@ -225,7 +225,8 @@ namespace WTeXEdit.Tests
             }
             else
             {
-                ((Button)item).PerformClick();
+                // OnClick, as a click does, also for a button on a tab page not shown
+                Call(item, "OnClick", EventArgs.Empty);
             }
         }
 
