@@ -245,6 +245,11 @@ namespace WTeXEdit2016
             }
             Size area = mdiClient.ClientSize;
             int left = frmTree.Visible ? frmTree.Width : 0;
+            // エラー検出のパネルはツリーの位置に出るので, 文書はその横に置く
+            if (frmErr != null && !frmErr.IsDisposed && frmErr.Visible)
+            {
+                left = Math.Max(left, frmErr.Width);
+            }
             int noteHeight = (frmNote != null && !frmNote.IsDisposed && frmNote.Visible) ? frmNote.Height : 0;
             if (frmTree.Visible)
             {
@@ -613,7 +618,16 @@ namespace WTeXEdit2016
             }
             frmErr = new TeXErrAna();
             frmErr.Location = mdiClient.PointToScreen(Point.Empty);
+            frmErr.FormClosed += (sender, e) =>
+            {
+                if (frmErr == sender)
+                {
+                    frmErr = null;
+                }
+                DocReSize();
+            };
             frmErr.Show(this);
+            DocReSize();
         }
 
         //--------------------------------- TeX
