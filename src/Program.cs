@@ -196,13 +196,11 @@ namespace WTeXEdit2016
         /// </summary>
         public static void ComInput(string str, Color color)
         {
-            if (openDocIndex < 0)
+            RichTextBox rtf = FocusedEditor();
+            if (rtf == null)
             {
                 return;
             }
-            Document[openDocIndex].Activate();
-            RichTextBox rtf = Document[openDocIndex].RtfData;
-            rtf.Focus();
             rtf.SelectionColor = color;
             rtf.SelectedText = str;
         }
@@ -213,17 +211,31 @@ namespace WTeXEdit2016
         /// </summary>
         public static void ComSelInput(string before, string after, Color color, int n)
         {
-            if (openDocIndex < 0)
+            RichTextBox rtf = FocusedEditor();
+            if (rtf == null)
             {
                 return;
             }
-            Document[openDocIndex].Activate();
-            RichTextBox rtf = Document[openDocIndex].RtfData;
-            rtf.Focus();
             string sel = rtf.SelectedText;
             rtf.SelectionColor = color;
             rtf.SelectedText = before + sel + after;
             rtf.SelectionStart = rtf.SelectionStart - n;
+        }
+
+        /// <summary>
+        /// The editor of the active document, activated and focused first so that the change
+        /// marks the document dirty; null when no document is open.
+        /// </summary>
+        private static RichTextBox FocusedEditor()
+        {
+            if (openDocIndex < 0)
+            {
+                return null;
+            }
+            Document[openDocIndex].Activate();
+            RichTextBox rtf = Document[openDocIndex].RtfData;
+            rtf.Focus();
+            return rtf;
         }
 
         public static void FractionInput()
