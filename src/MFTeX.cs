@@ -84,12 +84,12 @@ namespace WTeXEdit2016
         public System.Windows.Forms.OpenFileDialog openFileDialog1;
         public System.Windows.Forms.SaveFileDialog saveFileDialog1;
 
-        // 記号パレット: ページ2 はラベル31～49 (45 は無い), ページ4 は81～114, ページ5 は116～139.
-        // ラベルの Text が記号, Tag がその LaTeX 命令.
+        // 記号パレット: ページ2 はラベル31～49, ページ4 は81～114, ページ5 は116～139.
+        // ラベルの Text が記号, Tag がその LaTeX 命令. 45 (√) は数学記号連続変換の一覧には出ない.
         private static readonly string[] MathSymbols = {
             "±", "\\pm", "∓", "\\mp", "×", "\\times", "÷", "\\div", "≠", "\\neq", "≦", "\\leq",
             "≧", "\\geq", "≈", "\\approx", "≡", "\\equiv", "∞", "\\infty", "∂", "\\partial",
-            "∇", "\\nabla", "∫", "\\int", "∑", "\\sum", "∏", "\\prod", "・", "\\cdot",
+            "∇", "\\nabla", "∫", "\\int", "∑", "\\sum", "√", "\\surd", "∏", "\\prod", "・", "\\cdot",
             "∈", "\\in", "⊂", "\\subset" };
         private static readonly string[] GreekLetters = {
             "α", "\\alpha", "β", "\\beta", "γ", "\\gamma", "δ", "\\delta", "ε", "\\epsilon",
@@ -128,19 +128,14 @@ namespace WTeXEdit2016
 
         /// <summary>
         /// Symbols go on the page two strings each (symbol, command), label numbers counting from
-        /// first; 45 is skipped, as SelectPara's math-symbol list expects.
+        /// first.
         /// </summary>
         private void MakePalette(TabPage page, int first, string[] symbols)
         {
-            int n = first;
             for (int i = 0; i < symbols.Length / 2; i++)
             {
-                if (n == 45)
-                {
-                    n++;
-                }
                 Label label = new Label();
-                label.Name = "Label" + Convert.ToString(n);
+                label.Name = "Label" + Convert.ToString(first + i);
                 label.Text = symbols[2 * i];
                 label.Tag = symbols[2 * i + 1];
                 label.BorderStyle = BorderStyle.FixedSingle;
@@ -150,13 +145,13 @@ namespace WTeXEdit2016
                 toolTip1.SetToolTip(label, symbols[2 * i + 1]);
                 label.Click += new System.EventHandler(this.PaletteLabel_Click);
                 page.Controls.Add(label);
-                n++;
             }
         }
 
         private void PaletteLabel_Click(object sender, EventArgs e)
         {
-            Program.ComInput((string)((Label)sender).Tag, Color.Blue);
+            // The space ends the command, so that a letter typed next does not run into it.
+            Program.ComInput((string)((Label)sender).Tag + " ", Color.Blue);
         }
 
         private void MFTeX_Load(object sender, EventArgs e)
@@ -448,7 +443,7 @@ namespace WTeXEdit2016
                         break;
                     case 3:
                     case 7:
-                        Program.ComSelInput("\\begin{" + sel + "}\r\n", "\r\n\\end{" + sel + "}\r\n", Color.Blue, 0);
+                        WrapSelection("\\begin{" + sel + "}\r\n", "\r\n\\end{" + sel + "}\r\n");
                         break;
                     case 4:
                     case 5:
@@ -460,20 +455,20 @@ namespace WTeXEdit2016
                         else
                         {
                             Label label = SymbolLabel(mode, Program.gParaIndex);
-                            ReplaceAll(label.Text, (string)label.Tag);
+                            ReplaceAll(label.Text, (string)label.Tag + " ");
                         }
                         break;
                     case 8:
                         Program.ComInput("\\usepackage[" + sel + "]{graphicx}\r\n", Color.Blue);
                         break;
                     case 9:
-                        Program.ComSelInput("\\begin{figure}[" + sel + "]\r\n", "\r\n\\end{figure}\r\n", Color.Blue, 0);
+                        WrapSelection("\\begin{figure}[" + sel + "]\r\n", "\r\n\\end{figure}\r\n");
                         break;
                     case 10:
                         Program.ComInput("\\renewcommand{\\" + sel + "}{}\r\n", Color.Blue);
                         break;
                     case 11:
-                        Program.ComSelInput("{\\" + sel + " ", "}", Color.Blue, 0);
+                        WrapSelection("{\\" + sel + " ", "}");
                         break;
                     case 12:
                         dialog.ParamRead(Program.AppPath() + "\\WTeXTmpl.txt", 2, 0, Program.gParaIndex + 1);
@@ -494,6 +489,15 @@ namespace WTeXEdit2016
                         break;
                 }
             }
+        }
+
+        /// <summary>
+        /// Puts before and after around the selection and leaves the caret where the selection
+        /// ends, so that with nothing selected the text typed next goes between them.
+        /// </summary>
+        private static void WrapSelection(string before, string after)
+        {
+            Program.ComSelInput(before, after, Color.Blue, after.Length);
         }
 
         /// <summary>

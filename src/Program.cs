@@ -207,7 +207,8 @@ namespace WTeXEdit2016
 
         /// <summary>
         /// Puts before and after around the selection of the active document, in color, and sets
-        /// the caret n characters back from the end of what was put in.
+        /// the caret before the last n characters of after (counted in after, as the editor may
+        /// hold a line break as one character).
         /// </summary>
         public static void ComSelInput(string before, string after, Color color, int n)
         {
@@ -218,8 +219,10 @@ namespace WTeXEdit2016
             }
             string sel = rtf.SelectedText;
             rtf.SelectionColor = color;
-            rtf.SelectedText = before + sel + after;
-            rtf.SelectionStart = rtf.SelectionStart - n;
+            rtf.SelectedText = before + sel + after.Substring(0, after.Length - n);
+            int caret = rtf.SelectionStart;
+            rtf.SelectedText = after.Substring(after.Length - n);
+            rtf.SelectionStart = caret;
         }
 
         /// <summary>

@@ -101,7 +101,11 @@ namespace WTeXEdit2016
 
             if (Program.AnyPadsLeft())                 // アクティブな文書ウィンドウがあるか
             {
-                Program.MFTeX.TabControl2.SelectedTab = Program.DocTabPage[Program.LastPadLeft()];
+                // The selected tab index may stay the same, so SelectedIndexChanged is not
+                // relied on to move openDocIndex off the closed document.
+                Program.openDocIndex = Program.LastPadLeft();
+                Program.MFTeX.TabControl2.SelectedTab = Program.DocTabPage[Program.openDocIndex];
+                Program.Document[Program.openDocIndex].Activate();
             }
             else
             {

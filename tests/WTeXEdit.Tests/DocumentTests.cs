@@ -120,6 +120,31 @@ namespace WTeXEdit.Tests
         }
 
         [Fact]
+        public void AfterTheFirstTabIsClosedSaveActsOnTheOtherDocument()
+        {
+            Ui.Run(() =>
+            {
+                string dir = Ui.Folder();
+                string first = Path.Combine(dir, "a.tex");
+                string second = Path.Combine(dir, "b.tex");
+                File.WriteAllText(first, "a\n");
+                File.WriteAllText(second, "b\n");
+                FrmEditor a = Ui.Open(first);
+                int aIndex = Program.openDocIndex;
+                FrmEditor b = Ui.Open(second);
+                Program.MFTeX.TabControl2.SelectedTab = Program.DocTabPage[aIndex];
+                a.Close();
+
+                b.RtfData.Focus();
+                b.RtfData.SelectedText = "XYZ";
+                Ui.Click(Program.MFTeX, "MnSave");
+                Assert.Equal("XYZb\n", File.ReadAllText(second));
+                Assert.Equal("a\n", File.ReadAllText(first));
+                Assert.Equal("b.tex", Program.MFTeX.TabControl2.SelectedTab.Text);
+            });
+        }
+
+        [Fact]
         public void ChoosingATabActivatesItsDocument()
         {
             Ui.Run(() =>

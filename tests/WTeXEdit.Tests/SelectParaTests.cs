@@ -55,7 +55,7 @@ namespace WTeXEdit.Tests
         }
 
         [Fact]
-        public void EnvironmentPickWrapsTheSelection()
+        public void EnvironmentPickWrapsTheSelectionOrTakesTheCaretInside()
         {
             Ui.Run(() =>
             {
@@ -68,6 +68,16 @@ namespace WTeXEdit.Tests
                 });
                 Ui.Click(Program.MFTeX, "MnMathEnv");
                 Assert.Equal("\\begin{align}\nE=mc^2\n\\end{align}\n", Text(doc));
+
+                doc.RtfData.Select(doc.RtfData.TextLength, 0);
+                Ui.When<SelectPara>(f =>
+                {
+                    Pick(f, 0);
+                    Ui.Click(f, "cmdOK");
+                });
+                Ui.Click(Program.MFTeX, "MnBeginEnd");
+                Ui.Type("X");
+                Assert.EndsWith("\\begin{itemize}\nX\n\\end{itemize}\n", Text(doc));
             });
         }
 
@@ -159,28 +169,43 @@ namespace WTeXEdit.Tests
                     Ui.Click(f, "cmdOK");
                 });
                 Ui.Click(Program.MFTeX, "MnGreek");
-                Assert.Equal("$\\alpha+β=\\alpha$", Text(doc));
+                Assert.Equal("$\\alpha +β=\\alpha $", Text(doc));
                 Assert.True(Program.FState[Program.openDocIndex].Dirty);
             });
         }
 
         [Fact]
-        public void MathSymbolsPastTheMissingLabelMapToTheirOwnCommands()
+        public void MathSymbolsPastTheListsGapMapToTheirOwnCommands()
         {
             Ui.Run(() =>
             {
-                FrmEditor doc = NewDocument("a・b ∏");
-                string explain = null;
+                FrmEditor doc = NewDocument("x∏y a・b");
+                string dot = null, prod = null;
                 Ui.When<SelectPara>(f =>
                 {
                     Assert.Equal("∑", f.LstParam.Items[13]);
                     Assert.Equal("∏", f.LstParam.Items[14]);
-                    explain = Pick(f, 15);
+                    dot = Pick(f, 15);
+                    prod = Pick(f, 14);
                     Ui.Click(f, "cmdOK");
                 });
                 Ui.Click(Program.MFTeX, "MnMathSym");
-                Assert.StartsWith("\\cdot に変換します. 注）", explain);
-                Assert.Equal("a\\cdotb ∏", Text(doc));
+                Assert.StartsWith("\\cdot に変換します. 注）", dot);
+                Assert.Equal("\\prod に変換します.", prod);
+                Assert.Equal("x\\prod y a・b", Text(doc));
+            });
+        }
+
+        [Fact]
+        public void PaletteSymbolIsInsertedWithASpaceAfterIt()
+        {
+            Ui.Run(() =>
+            {
+                FrmEditor doc = NewDocument("");
+                Label pm = Program.ArryLabel(31, Program.MFTeX.tabControl1.TabPages[2]);
+                Ui.Call(Program.MFTeX, "PaletteLabel_Click", pm, EventArgs.Empty);
+                Ui.Type("x");
+                Assert.Equal("\\pm x", Text(doc));
             });
         }
 
