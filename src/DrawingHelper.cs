@@ -368,8 +368,8 @@ namespace WTeXEdit2016 {
         private void CmdReNameOK_Click(object sender, EventArgs e) {
             Graphics g = Graphics.FromImage(PictureBox1.Image);
             // PreButton holds the kind of the last finished figure. Each case rebuilds its command
-            // from the edited 値 boxes (iopt 1), except the ellipse, which is redrawn at the last
-            // press point with a fixed 5 px radius.
+            // from the edited 値 boxes (iopt 1); the ellipse from 値1～値4 in mm, as Ellipse wrote
+            // them.
             switch (PreButton) {
             case 1:
                 lblTeXCommd.Text = DrawFrame(g, x1, y1, x2, y2, 1);
@@ -393,7 +393,8 @@ namespace WTeXEdit2016 {
                 lblTeXCommd.Text = ArcLine(g, x3, y3, x1, y1, x2, y2, 1);
                 break;
             case 9:
-                lblTeXCommd.Text = Ellipse(g, x1, y1, 5f, 5f);
+                lblTeXCommd.Text = Ellipse(g, x0 + Program.ToSngl(txtV01.Text) * g.DpiX / 25.4f, y0 - Program.ToSngl(txtV02.Text) * g.DpiY / 25.4f,
+                    Program.ToSngl(txtV03.Text) * g.DpiX / 25.4f, Program.ToSngl(txtV04.Text) * g.DpiY / 25.4f);
                 break;
             case 11:
             case 12:
@@ -1355,12 +1356,17 @@ namespace WTeXEdit2016 {
                 dirX = 10f * dirX;
                 dirY = 10f * dirY;
                 lineAngle = (float)Math.Atan((double)(py / px));
-                slantLength = dashLength / (float)Math.Cos((double)lineAngle);
-                if (dirX == 0f) {
-                    dirY = 1f;
+                // A vertical dash (slope x 0) is as long as its length says.
+                slantLength = px == 0f ? dashLength : dashLength / (float)Math.Cos((double)lineAngle);
+                // A slope that rounds to 0 in one direction makes the dash vertical or
+                // horizontal, keeping the sign of the other direction.
+                if (Math.Abs(dirX) < 0.05f) {
+                    dirX = 0f;
+                    dirY = Math.Sign(dirY);
                     length = slantLength;
-                } else if (dirY == 0f) {
-                    dirX = 1f;
+                } else if (Math.Abs(dirY) < 0.05f) {
+                    dirY = 0f;
+                    dirX = Math.Sign(dirX);
                     length = slantLength;
                 }
                 txtV06.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));
@@ -1382,16 +1388,21 @@ namespace WTeXEdit2016 {
                 dirX = 10f * point.xp;
                 dirY = 10f * point.yp;
                 // For a slanted \line the length is the horizontal run: the line's full vector is
-                // lineLength / px times its slope, so the rotated run is that times the rotated x.
-                length = Math.Abs(lineLength * point.xp / px);
+                // lineLength / px times its slope (lineLength / py for a vertical line), so the
+                // rotated run is that times the rotated x.
+                length = Math.Abs(lineLength * point.xp / (px == 0f ? py : px));
                 lineAngle = (float)Math.Atan((double)(py / px));
-                slantLength = lineLength / (float)Math.Cos((double)lineAngle);
-                if (dirX == 0d) {
-                    dirY = 1f;
+                slantLength = px == 0f ? lineLength : lineLength / (float)Math.Cos((double)lineAngle);
+                // A slope that rounds to 0 in one direction makes the line vertical or
+                // horizontal, keeping the sign of the other direction.
+                if (Math.Abs(dirX) < 0.05f) {
+                    dirX = 0f;
+                    dirY = Math.Sign(dirY);
                     length = slantLength;
                 }
-                if (dirY == 0d) {
-                    dirX = 1f;
+                if (Math.Abs(dirY) < 0.05f) {
+                    dirY = 0f;
+                    dirX = Math.Sign(dirX);
                     length = slantLength;
                 }
                 txtV03.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));

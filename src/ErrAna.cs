@@ -565,8 +565,9 @@ namespace WTeXEdit2016
                     break;
 
                 case "File ":
+                    // The name stands between "`" and "'", from position 22.
                     Ip = gErrStr[i].IndexOf(" ", 22);
-                    iErr = IdErr(23, i, 22, Ip - 21, "", "が見つかりません.");
+                    iErr = IdErr(23, i, 22, Ip - 22, "", "が見つかりません.");
                     break;
 
                 case "Canno":

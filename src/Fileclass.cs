@@ -274,6 +274,7 @@ namespace WTeXEdit2016
 								}
 							}else if(Program.Left(Strtmp,9) == searchCKey){
 								IndexC++;
+								IndexS = 0;
 								ChapStr = Convert.ToString(IndexC);
 								IndexB = Strtmp.IndexOf("}",9);
 								Program.gSection[NumL] = Convert.ToString(IndexC) + "*" + Program.Mid(Strtmp,10,IndexB-9);

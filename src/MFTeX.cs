@@ -572,6 +572,12 @@ namespace WTeXEdit2016
                 Program.gPict = true;
                 frmCommd.Show(this);
             }
+            // Setting the index it already has raises no SelectedIndexChanged, so the lists are
+            // then made again here.
+            if (frmCommd.TabControl1.SelectedIndex == tab)
+            {
+                frmCommd.Listings();
+            }
             frmCommd.TabControl1.SelectedIndex = tab;
             frmCommd.Activate();
         }

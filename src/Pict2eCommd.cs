@@ -101,7 +101,7 @@ namespace WTeXEdit2016 {
       Listings();
     }
 
-    private void Listings() {
+    public void Listings() {
       // The indexes follow the tab order: 0 drawing, 1 sections, 2 labels.
       if (TabControl1.SelectedIndex == 0) {
         Program.MFTeX.MnPict2eCom.Checked = true;
@@ -132,8 +132,9 @@ namespace WTeXEdit2016 {
       int sn = ListBox1.Text.IndexOf("*") + 1;
       // ss - sn is the count of characters after the first "*". Without a "*", IndexOf gives -1,
       // so sn is 0 and the count is the whole text. For "1*Intro", ss is 7 and sn is 2, so the
-      // count is 5.
-      Program.gFindString = "\\section{" + Program.Right(ListBox1.Text, ss - sn) + "}";
+      // count is 5. A number without "." is a chapter's.
+      string key = Program.Left(ListBox1.Text, sn).Contains(".") ? "\\section{" : "\\chapter{";
+      Program.gFindString = key + Program.Right(ListBox1.Text, ss - sn) + "}";
       Program.SearchSec();
 
     }

@@ -130,7 +130,7 @@ namespace WTeXEdit.Tests
         [InlineData("! Missing $ inserted.\n<inserted text> \n                $\nl.3 a^\n      2\n", 1, " ! $が欠落しています.\r\n　これを挿入しました.", "a^")]
         [InlineData("! Extra }, or forgotten $.\nl.3 $a}\n       $\n", 5, " ! 余分な } があるか \r\n　又は $. を忘れています.", "$a}")]
         [InlineData("! Undefined control sequence.\nl.3 Hello \\foo\n               world\n", 6, " ! 定義されていないｺﾏﾝﾄﾞ \r\n　があります.", "Hello \\foo")]
-        [InlineData("! LaTeX Error: File `nopkg.sty' not found.\n\nType X to quit or <RETURN> to proceed,\n", 23, " ! LaTeX 文法違反: \r\nnopkg.sty'が見つかりません.", "")]
+        [InlineData("! LaTeX Error: File `nopkg.sty' not found.\n\nType X to quit or <RETURN> to proceed,\n", 23, " ! LaTeX 文法違反: \r\nnopkg.styが見つかりません.", "")]
         [InlineData("! LaTeX Error: \\begin{center} on input line 3 ended by \\end{document}.\n\nSee the LaTeX manual or LaTeX Companion for explanation.\n", 22, " ! LaTeX 文法違反: \r\n\\begin{center} に対応する \r\n \\end{..}がありません.", "")]
         [InlineData("! Illegal unit of measure (pt inserted).\n<to be read again> \n                   \\relax \nl.3 \\hspace{3}\n", 15, " ! ｻｲｽﾞの単位が違います. \r\n  単位はptとして扱います.", "\\hspace{3}")]
         [InlineData("! LaTeX Error: \\verb ended by end of line.\n\nSee the LaTeX manual or LaTeX Companion for explanation.\n", 29, " ! LaTeX 文法違反: \r\n行末に至っても \r\n\\verb  の範囲が終わっていない.", "")]

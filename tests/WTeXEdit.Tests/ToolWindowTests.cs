@@ -118,13 +118,24 @@ namespace WTeXEdit.Tests
             {
                 string file = Path.Combine(Ui.Folder(), "sec.tex");
                 File.WriteAllText(file, "\\section{Intro}\ntext\n\\section{Method}\n\\begin{equation}\n\\label{eq:one}\n\\end{equation}\n");
-                FrmEditor doc = Ui.Open(file);
+                string report = Path.Combine(Ui.Folder(), "secs.tex");
+                File.WriteAllText(report, "\\chapter{Basics}\n\\section{Intro}\n\\chapter{Results}\n\\section{Data}\n");
+                Ui.Open(report);
 
                 Ui.Click(Program.MFTeX, "MnSectionsList");
                 Pict2eCommd commd = Ui.OpenForms().OfType<Pict2eCommd>().Single();
                 Assert.True(Program.gPict);
                 Assert.Equal(1, commd.TabControl1.SelectedIndex);
                 ListBox sections = (ListBox)Ui.Field(commd, "ListBox1");
+                Assert.Equal(new object[] { "1*Basics", "1.1*Intro", "2*Results", "2.1*Data" },
+                    sections.Items.Cast<object>().Take(4).ToArray());
+                sections.SelectedIndex = 2;
+                Ui.Call(commd, "ListBox1_DoubleClick", sections, EventArgs.Empty);
+                Assert.Equal("\\chapter{Results}", Program.Document[Program.openDocIndex].RtfData.SelectedText);
+
+                // the menu lists the document that is active now
+                FrmEditor doc = Ui.Open(file);
+                Ui.Click(Program.MFTeX, "MnSectionsList");
                 Assert.Equal(".2*Method", sections.Items[1]);
                 sections.SelectedIndex = 1;
                 Ui.Call(commd, "ListBox1_DoubleClick", sections, EventArgs.Empty);
@@ -245,11 +256,46 @@ namespace WTeXEdit.Tests
             Assert.Equal("\\put(0,0){\\line(3.7,13.7){18.3}}", Rotate("\\put(0,0){\\line(1,1){50}}", "30"));
         }
 
+        [Theory]
+        [InlineData("\\put(15,15){\\line(1,0){20}}", "-90", "\\put(15,15){\\line(0,-1){20}}")]
+        [InlineData("\\put(5,5){\\vector(0,1){14.14}}", "-90", "\\put(5,5){\\vector(1,0){14.14}}")]
+        [InlineData("\\put(5,5){\\vector(0,1){14.14}}", "0", "\\put(5,5){\\vector(0,1){14.14}}")]
+        [InlineData("\\put(5,5){\\vector(0,1){14.14}}", "45", "\\put(5,5){\\vector(-7.1,7.1){10}}")]
+        [InlineData("\\multiput(5,-3)(2,0){10}{\\line(1,0){1}}", "90", "\\multiput(5,-3)(0,2){10}{\\line(0,1){1}}")]
+        public void LineTurnedOntoOrFromAnAxisKeepsItsDirectionAndLength(string command, string degrees, string rotated)
+        {
+            Assert.Equal(rotated, Rotate(command, degrees));
+        }
+
         [Fact]
         public void RotatedDashedLineKeepsItsDashLength()
         {
             Assert.Equal("\\multiput(0,0)(0.9,0.5){10}{\\line(8.7,5){0.43}}",
                 Rotate("\\multiput(0,0)(1,0){10}{\\line(1,0){0.5}}", "30"));
+        }
+
+        [Fact]
+        public void EllipseIsRebuiltFromTheEditedRadius()
+        {
+            Ui.Run(() =>
+            {
+                DrawingHelper helper = OpenHelper("");
+                var shown = Ui.Answer(DialogResult.OK, DialogResult.OK);
+                Ui.Click(helper, "BtnEllipse");
+                foreach (Point click in new[] { new Point(100, 100), new Point(130, 100), new Point(100, 120) })
+                {
+                    Mouse(helper, "PictureBox1_MouseDown", click.X, click.Y);
+                    Mouse(helper, "PictureBox1_MouseUp", click.X, click.Y);
+                }
+                TextBox radius = (TextBox)Ui.Field(helper, "txtV03");
+                radius.Text = "20";
+                Ui.Click(helper, "CmdReNameOK");
+                Assert.Equal(2, shown.Count);
+                Assert.Equal("20", radius.Text);
+                double x = double.Parse(((TextBox)Ui.Field(helper, "txtV01")).Text) + 20;
+                string y = ((TextBox)Ui.Field(helper, "txtV02")).Text;
+                Assert.StartsWith("\\qbezier(" + x + ", " + y + ")", helper.lblTeXCommd.Text);
+            });
         }
 
         [Fact]
