@@ -367,6 +367,8 @@ namespace WTeXEdit2016 {
 
         private void CmdReNameOK_Click(object sender, EventArgs e) {
             Graphics g = Graphics.FromImage(PictureBox1.Image);
+            float pixPerMmX = g.DpiX / 25.4f;
+            float pixPerMmY = g.DpiY / 25.4f;
             // PreButton holds the kind of the last finished figure. Each case rebuilds its command
             // from the edited 値 boxes (iopt 1); the ellipse from 値1～値4 in mm, as Ellipse wrote
             // them.
@@ -393,13 +395,11 @@ namespace WTeXEdit2016 {
                 lblTeXCommd.Text = ArcLine(g, x3, y3, x1, y1, x2, y2, 1);
                 break;
             case 9:
-                lblTeXCommd.Text = Ellipse(g, x0 + Program.ToSngl(txtV01.Text) * g.DpiX / 25.4f, y0 - Program.ToSngl(txtV02.Text) * g.DpiY / 25.4f,
-                    Program.ToSngl(txtV03.Text) * g.DpiX / 25.4f, Program.ToSngl(txtV04.Text) * g.DpiY / 25.4f);
+                lblTeXCommd.Text = Ellipse(g, x0 + Program.ToSngl(txtV01.Text) * pixPerMmX, y0 - Program.ToSngl(txtV02.Text) * pixPerMmY,
+                    Program.ToSngl(txtV03.Text) * pixPerMmX, Program.ToSngl(txtV04.Text) * pixPerMmY);
                 break;
             case 11:
             case 12:
-                float pixPerMmX = g.DpiX / 25.4f;
-                float pixPerMmY = g.DpiY / 25.4f;
                 float startX = Program.ToSngl(txtV09.Text) * pixPerMmX;
                 float startY = Program.ToSngl(txtV10.Text) * pixPerMmY;
                 float endX = Program.ToSngl(txtV11.Text) * pixPerMmX;
