@@ -201,8 +201,9 @@ namespace WTeXEdit2016
             {
                 return;
             }
-            rtf.SelectionColor = color;
+            int start = rtf.SelectionStart;
             rtf.SelectedText = str;
+            Paint(rtf, start, color);
         }
 
         /// <summary>
@@ -218,11 +219,25 @@ namespace WTeXEdit2016
                 return;
             }
             string sel = rtf.SelectedText;
-            rtf.SelectionColor = color;
+            int start = rtf.SelectionStart;
             rtf.SelectedText = before + sel + after.Substring(0, after.Length - n);
             int caret = rtf.SelectionStart;
             rtf.SelectedText = after.Substring(after.Length - n);
+            Paint(rtf, start, color);
             rtf.SelectionStart = caret;
+        }
+
+        /// <summary>
+        /// Colours the text from start to the caret, then puts the caret back. The colour is set
+        /// after the text is put in: Mono throws when a line break is put in at the end of a
+        /// line after the colour of an empty selection was set.
+        /// </summary>
+        private static void Paint(RichTextBox rtf, int start, Color color)
+        {
+            int end = rtf.SelectionStart;
+            rtf.Select(start, end - start);
+            rtf.SelectionColor = color;
+            rtf.Select(end, 0);
         }
 
         /// <summary>

@@ -1,4 +1,6 @@
 using System;
+using System.Drawing;
+using System.IO;
 using System.Windows.Forms;
 using WTeXEdit2016;
 using Xunit;
@@ -52,6 +54,24 @@ namespace WTeXEdit.Tests
                 doc.RtfData.Select(0, 0);
                 Ui.Click(doc, "DateinsMn");
                 Assert.StartsWith(DateTime.Now.ToString("d"), Text(doc));
+                Assert.True(Program.FState[Program.openDocIndex].Dirty);
+            });
+        }
+
+        [Fact]
+        public void EnvironmentIsInsertedInBlueAtTheEndOfALine()
+        {
+            Ui.Run(() =>
+            {
+                string path = Path.Combine(Ui.Folder(), "eq.tex");
+                File.WriteAllText(path, "abc\ndef\n");
+                FrmEditor doc = Ui.Open(path);
+
+                doc.RtfData.Select(3, 0);
+                Ui.Click(doc, "BegineqMn");
+                Assert.Equal("abc\\begin{equation}\n\\end{equation} \n\ndef\n", Text(doc));
+                doc.RtfData.Select(4, 5);
+                Assert.Equal(Color.Blue.ToArgb(), doc.RtfData.SelectionColor.ToArgb());
                 Assert.True(Program.FState[Program.openDocIndex].Dirty);
             });
         }
