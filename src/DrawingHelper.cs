@@ -179,6 +179,8 @@ namespace WTeXEdit2016 {
                     int maxWidth = (int)(PictureBox1.Width / pixPerMmX);
                     int maxHeight = (int)(PictureBox1.Height / pixPerMmY);
                     MessageBox.Show("描画領域の指定が大きすぎます.\r\n最大幅 " + Convert.ToString(maxWidth) + "mm, 高さ " + Convert.ToString(maxHeight) + "mm まで");
+                    dialog.Dispose();
+                    g.Dispose();
                     return;
                 }
                 x1 = (float)(0.5 * restX);
@@ -466,6 +468,7 @@ namespace WTeXEdit2016 {
                     // Each move draws another rectangle on the image without clearing it.
                     // DrawFrame clears the image when the button is released.
                     g.DrawRectangle(p, x1, y2, x2 - x1, y1 - y2);
+                    p.Dispose();
                     lblTeXCommd.Text = ComPict + Convert.ToString(frameWidth) + "," + Convert.ToString(frameHeight) + ") ";
                     break;
                 case 3:
@@ -562,8 +565,8 @@ namespace WTeXEdit2016 {
                 break;
             }
             // PreButton records what was drawn for a later 修正, and ButtonNo returns to 0 so
-            // further drags draw nothing.
-            if (finished) {
+            // further drags draw nothing. A click with no mode keeps the last figure's kind.
+            if (finished && ButtonNo != 0) {
                 PreButton = ButtonNo;
                 ButtonNo = 0;
             }
@@ -1373,9 +1376,10 @@ namespace WTeXEdit2016 {
                 txtV07.Text = Convert.ToString(Math.Round((double)dirY, 1, MidpointRounding.AwayFromZero));
                 txtV08.Text = Convert.ToString(Math.Round((double)length, 2, MidpointRounding.AwayFromZero));
                 if (Pn == 6) {
-                    // The arrow tip position is the rotated full vector added to the start point.
-                    px = (float)Math.Round((double)point.xp, 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV01.Text);
-                    py = (float)Math.Round((double)point.yp, 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV02.Text);
+                    // The arrow \vector starts one rotated step before the end of the rotated full
+                    // vector, as BreakLine places it.
+                    px = (float)Math.Round((double)(point.xp - point.xp / count), 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV01.Text);
+                    py = (float)Math.Round((double)(point.yp - point.yp / count), 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV02.Text);
                     txtV09.Text = Convert.ToString(px);
                     txtV10.Text = Convert.ToString(py);
                 }

@@ -172,12 +172,12 @@ namespace WTeXEdit2016
 
         private void DelMn_Click(Object eventSender, System.EventArgs eventArgs)
         {
-            // With the caret at the end of the text and nothing selected, there is nothing to
-            // delete.
+            // With nothing selected the character after the caret is deleted; at the end of the
+            // text there is none, so nothing is deleted.
             if (RtfData.SelectionStart != RtfData.Text.Length)
             {
                 if (RtfData.SelectionLength == 0)
-                    return;
+                    RtfData.SelectionLength = 1;
                 // One or more characters selected, delete them                
                 RtfData.SelectedText = "";
             }

@@ -267,11 +267,13 @@ namespace WTeXEdit.Tests
             Assert.Equal(rotated, Rotate(command, degrees));
         }
 
-        [Fact]
-        public void RotatedDashedLineKeepsItsDashLength()
+        [Theory]
+        [InlineData("\\multiput(0,0)(1,0){10}{\\line(1,0){0.5}}", "30", "\\multiput(0,0)(0.9,0.5){10}{\\line(8.7,5){0.43}}")]
+        [InlineData("\\multiput(0,0)(1,0){10}{\\line(1,0){0.5}}\\put(9,0){\\vector(1,0){0.5}}", "90",
+            "\\multiput(0,0)(0,1){10}{\\line(0,1){0.5}}\\put(0,9){\\vector(0,1){0.5}}")]
+        public void RotatedDashedLineKeepsItsDashLengthAndArrowStep(string command, string degrees, string rotated)
         {
-            Assert.Equal("\\multiput(0,0)(0.9,0.5){10}{\\line(8.7,5){0.43}}",
-                Rotate("\\multiput(0,0)(1,0){10}{\\line(1,0){0.5}}", "30"));
+            Assert.Equal(rotated, Rotate(command, degrees));
         }
 
         [Fact]
