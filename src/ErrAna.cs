@@ -21,7 +21,7 @@ namespace WTeXEdit2016
         public static int gErrLine;
 
         /// <summary>
-        /// The first two lines of the file are comma-separated counts: 21 values, then 12. Lines
+        /// The first two lines of the file are comma-separated counts: 21 values, then 13. Lines
         /// not starting with "*" are counted across the rest of the file, and the block belonging
         /// to error code gErrIndex[0] is shown. For example, with counts 3,4,2 and code 3, k=9 and
         /// l=9-2+1=8, so lines 8 and 9 are shown.
@@ -38,7 +38,7 @@ namespace WTeXEdit2016
 
             try
             {
-                System.IO.StreamReader cReader = new System.IO.StreamReader(FileName);
+                using System.IO.StreamReader cReader = new System.IO.StreamReader(FileName);
 
                 str = cReader.ReadLine();
 
@@ -64,7 +64,7 @@ namespace WTeXEdit2016
 
                 str = cReader.ReadLine();
                 L1 = 0; L2 = 0;
-                for (int i = 21; i < 33; i++)
+                for (int i = 21; i < 34; i++)
                 {
                     L1 = L2 + 1;
                     L2 = str.IndexOf(",", L1) + 1;
@@ -252,14 +252,15 @@ namespace WTeXEdit2016
                 // comes from the line preceding the first "!", with a trailing "\par" cut off.
                 if (gErrIndex[0] == 30)
                 {
-                    // Only a "\par" starting within the first few characters is found. Otherwise
-                    // the last 4 characters are dropped.
-                    Ip = gErrStr[28].IndexOf("\\par", 1, 4);
+                    // Only a "\par" starting at index 1 is found, and only in a line of five or
+                    // more characters. Otherwise the last 5 characters ("\par" and the space TeX
+                    // writes after it) are dropped, and a shorter line leaves nothing.
+                    Ip = gErrStr[28].Length < 5 ? -1 : gErrStr[28].IndexOf("\\par", 1, 4);
                     if (Ip < 0)
                     {
                         Ip = gErrStr[28].Length - 4;
                     }
-                    gErrStr[28] = Program.Left(gErrStr[28], Ip - 1);
+                    gErrStr[28] = Program.Left(gErrStr[28], Math.Max(Ip - 1, 0));
                     gErrStr[27] = gErrStr[28];
                 }
             }

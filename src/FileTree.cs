@@ -308,6 +308,7 @@ namespace WTeXEdit2016
                 case "htm":
                 case "HTM":
                 case "html":
+                case "HTML":
                 case "mht":
                 case "MHT":
                     SFi = 15;
@@ -409,20 +410,35 @@ namespace WTeXEdit2016
             if (Program.Right(Convert.ToString(e.Node.Tag), 1) == "F")
             {
                 TreeNode PNo = e.Node.Parent;
-                // A null label means the edit was cancelled, so nothing is moved.
+                // A null label means the edit was cancelled, so nothing is moved. A name that
+                // cannot be taken keeps the old label.
                 if (!string.IsNullOrEmpty(e.Label))
                 {
-                    System.IO.File.Move(MyDocFullPath(e.Node.FullPath), MyDocFullPath(PNo.FullPath) + @"\" + e.Label);
+                    try
+                    {
+                        System.IO.File.Move(MyDocFullPath(e.Node.FullPath), MyDocFullPath(PNo.FullPath) + @"\" + e.Label);
+                    }
+                    catch (Exception exc)
+                    {
+                        MessageBox.Show(exc.Message, "File Rename Error");
+                        e.CancelEdit = true;
+                    }
                 }
             }
             else
             {
                 MessageBox.Show(@"ﾌｧｲﾙ名しか変更できません.");
+                e.CancelEdit = true;
             }
         }
 
         private void TvwFolder_NodeMouseClick(object sender, TreeNodeMouseClickEventArgs e)
         {
+            // A right click selects its node, so the context menu acts on the node clicked.
+            if (e.Button == MouseButtons.Right)
+            {
+                TvwFolder.SelectedNode = e.Node;
+            }
             // File nodes have no children to load, so a single click does nothing.
             if (Program.Right(Convert.ToString(e.Node.Tag), 1) == "F") { return; }
             // Indices 0 to 3 are drive icons.
@@ -553,11 +569,21 @@ namespace WTeXEdit2016
         {
             string msg;
             var myNode = new TreeNode();
+            if (TvwFolder.SelectedNode == null || Program.Right(Convert.ToString(TvwFolder.SelectedNode.Tag), 1) == "F")
+            {
+                MessageBox.Show(@"ﾌｫﾙﾀﾞしか有効ではありません.", "Invalid selection");
+                return;
+            }
             string root = MyDocFullPath(TvwFolder.SelectedNode.FullPath);
 
             var ip = new InputBox();
-            ip.ShowDialog();
-            msg = ip.TxtInput.Text;
+            // A closed or empty input box makes no folder.
+            msg = ip.ShowDialog() == DialogResult.OK ? ip.TxtInput.Text : "";
+            ip.Dispose();
+            if (msg == "")
+            {
+                return;
+            }
 
             // The new folder is created under the selected node's real path with the name typed
             // into the input box.

@@ -26,7 +26,7 @@ namespace WTeXEdit2016
 			lPath = Program.AppPath() + "\\" + "wtexedit.opt";
 
 			try {
-				StreamReader srConfig = new StreamReader(lPath);
+				using StreamReader srConfig = new StreamReader(lPath);
 				while(srConfig.Peek() >= 0){
 					string[] phrs = srConfig.ReadLine().Split(new char[1] { ',' });
 					if(k == 0) {
@@ -118,9 +118,12 @@ namespace WTeXEdit2016
 			if(Program.Left(FName,2) == "無題"){
 				BKFName = GetFileName(2, ".t$$", "TeX ﾊﾞｯｸｱｯﾌﾟﾌｧｲﾙ (*.t$$)|*.t$$|全てのﾌｧｲﾙ (*.*)|*.*","");
 			}else{
-				// ii > 0 keeps a leading dot from being treated as an extension. With no dot
-				// BKFName stays empty and the backup name becomes just ".t$$".
+				// ii > 0 keeps a leading dot from being treated as an extension. A name with no
+				// dot after its last separator has no extension, so the whole name is kept.
 				ii = FName.LastIndexOf(".");
+				if(ii < FName.LastIndexOfAny(new char[] { '\\', '/' })){
+					ii = FName.Length;
+				}
 				if(ii > 0){
 					BKFName = Program.Left(FName,ii);
 				}
@@ -217,6 +220,11 @@ namespace WTeXEdit2016
 			// Any Isave other than 1 or 2 on a titled document reaches this point with an empty
 			// name.
 			SaveDocFile (DecisionMsg, 1);
+			// A document that did not take the name, or is still marked changed, was not
+			// written: the caller goes on as if cancelled.
+			if(Program.Document[Program.openDocIndex].Text != DecisionMsg || Program.FState[Program.openDocIndex].Dirty){
+				return 2;
+			}
 			Program.MFTeX.TabControl2.Text = Program.SplitFName(DecisionMsg).JFName;
 			return 1;
 		}
@@ -250,7 +258,7 @@ namespace WTeXEdit2016
 			try{
 				System.Text.Encoding targetEncoding = Program.GetCode( System.IO.File.ReadAllBytes(FileName) );
 
-				StreamReader srFileLaTeX = new StreamReader(FileName, targetEncoding); 
+				using StreamReader srFileLaTeX = new StreamReader(FileName, targetEncoding); 
 				while(srFileLaTeX.Peek() >= 0){
 					Strtmp = srFileLaTeX.ReadLine();
 					// Grows the list one entry per line read, so it always stays ahead of NumL.
@@ -365,10 +373,12 @@ namespace WTeXEdit2016
 		//--------------------------------- FileSave
 		static public void SaveDocFile(string FileName, int iop)
 		{
+			bool saved = false;
 			try{
 				Program.Document[Program.openDocIndex].Cursor = Cursors.WaitCursor;
 				TeXTextConvSave(FileName);
 				Program.Document[Program.openDocIndex].Cursor = Cursors.Default; //ok
+				saved = true;
 			}
 			catch(FileNotFoundException ex){
 				FileErr(6, FileName, "SaveDocFile", ex.Message);
@@ -382,9 +392,9 @@ namespace WTeXEdit2016
 			catch(Exception ex){
 				FileErr(12, FileName, "SaveDocFile", ex.Message);
 			}
-			// Runs even when the save failed, so the title and the clean flag are updated
-			// regardless of the result.
-			if(iop == 1){
+			// Runs only when the file was written, so a failed save keeps the title and the
+			// changed mark.
+			if(iop == 1 && saved){
 				Program.Document[Program.openDocIndex].Text = FileName;
 				Program.MFTeX.Text = FileName;
 				Program.FState[Program.openDocIndex].Dirty = false;
@@ -403,7 +413,7 @@ namespace WTeXEdit2016
 			lPath = Program.AppPath() + "\\" + "wtexedit.opt";
 
 			try{
-				StreamWriter swConfig = new StreamWriter(@lPath, false);
+				using StreamWriter swConfig = new StreamWriter(@lPath, false);
 				swConfig.WriteLine(Convert.ToString(Program.gCparam) + "," + Convert.ToString(Program.gExPathNum)+ "," + Convert.ToString(Program.gManNum)+ "," + Convert.ToString(Program.gCode)); // 出力
 				for(int i = 0; i <= Program.gCparam; i++){
 					swConfig.WriteLine(d + Program.gTexPath[i] + d + "," + d + Program.gCommPar[i] + d);
@@ -514,6 +524,7 @@ namespace WTeXEdit2016
 					}
 				}catch( System.Exception ex ){
 					System.Windows.Forms.MessageBox.Show(ex.Message);
+					throw;
 				}
 			}else if(Program.gCode == 2){
 				// Shift-JIS
@@ -523,7 +534,10 @@ namespace WTeXEdit2016
 					}
 				}catch( System.Exception ex ){
 					System.Windows.Forms.MessageBox.Show(ex.Message);
+					throw;
 				}
+			}else{
+				throw new NotSupportedException("文字コードの指定 (" + Convert.ToString(Program.gCode) + ") は 1 (UTF-8) か 2 (Shift-JIS) にして下さい.");
 			}
 		}
 

@@ -20,6 +20,7 @@ namespace WTeXEdit2016
 
         private void CmdOK_Click(object sender, EventArgs e)
         {
+            DialogResult = DialogResult.OK;
             Close();
         }
 

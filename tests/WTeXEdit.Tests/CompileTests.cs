@@ -82,6 +82,18 @@ namespace WTeXEdit.Tests
         }
 
         [Fact]
+        public void HintOfTheLastErrorCodeIsShown()
+        {
+            Ui.Run(() =>
+            {
+                Compile("\\documentclass{article}\n\\begin{document}\n\\begin{itemize}\nx\n\\end{itemize}\n\\end{document}\n");
+                Assert.Equal(34, ErrAna.gErrIndex[0]);
+                Ui.Click(Panel(), "CmdHint");
+                Assert.StartsWith("リスト環境の中身が \\item で始まっていないか", Program.MFTeX.frmNote.txtNote.Text);
+            });
+        }
+
+        [Fact]
         public void ChangedDocumentIsSavedAndCompiledWithoutAPanel()
         {
             Ui.Run(() =>
@@ -137,6 +149,7 @@ namespace WTeXEdit.Tests
         [InlineData("! LaTeX Error: Something's wrong--perhaps a missing \\item.\n\nSee the LaTeX manual or LaTeX Companion for explanation.\n", 34, " ! LaTeX 文法違反: \r\n\\itemが落ちているかも知れない.何かがおかしい.", "")]
         [InlineData("! I can't find file `nofile2'.\nl.1 \\input nofile2\n", 10, " ! ﾌｧｲﾙ nofile2 が \r\n  見つかりません.", "\\input nofile2")]
         [InlineData("! I can't write on file `job.log'.\n", 11, " ! ﾌｧｲﾙ job.log に \r\n  書込みできません.", "")]
+        [InlineData("{a \n! File ended while scanning use of \\textbf .\n<inserted text> \n                \\par \n<*> fe.tex\n", 30, " ! ﾌｧｲﾙ終端まで読んでも対応する記号が現れません. \r\n while scanning use of \\textbf .", "")]
         [InlineData("{abc \\par def \n! File ended while scanning use of \\textbf .\n<inserted text> \n                \\par \n<*> fileended.tex\n\n! Emergency stop.\n<*> fileended.tex\n", 30, " ! ﾌｧｲﾙ終端まで読んでも対応する記号が現れません. \r\n while scanning use of \\textbf .", "{abc \\par")]
         public void ErrorLinesGiveTheirCodeMessageAndWord(string log, int code, string message, string word)
         {

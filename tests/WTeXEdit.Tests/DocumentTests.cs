@@ -83,6 +83,33 @@ namespace WTeXEdit.Tests
         }
 
         [Fact]
+        public void SaveThatCannotWriteKeepsTheDocumentChangedAndOpen()
+        {
+            Ui.Run(() =>
+            {
+                string dir = Ui.Folder();
+                string file = Path.Combine(dir, "gone.tex");
+                File.WriteAllText(file, "g\n");
+                FrmEditor doc = Ui.Open(file);
+                int index = Program.openDocIndex;
+                Ui.Type("kept ");
+                Directory.Delete(dir, true);
+
+                var shown = Ui.Answer(DialogResult.OK, DialogResult.OK);
+                Ui.Click(Program.MFTeX, "MnSave");
+                Assert.Equal(2, shown.Count);
+                Assert.Contains("gone.tex", shown[1]);
+                Assert.True(Program.FState[index].Dirty);
+                Assert.Equal("* gone.tex", Program.MFTeX.TabControl2.SelectedTab.Text);
+
+                // Yes to the prompt, then the same failure: the document stays open
+                Ui.Answer(DialogResult.Yes, DialogResult.OK, DialogResult.OK);
+                doc.Close();
+                Assert.False(Program.FState[index].Deleted);
+            });
+        }
+
+        [Fact]
         public void ClosingAChangedDocumentAsksAndCancelKeepsIt()
         {
             Ui.Run(() =>

@@ -111,6 +111,74 @@ namespace WTeXEdit.Tests
             }
         }
 
+        static void NodeClick(FileTree tree, TreeNode node, MouseButtons button)
+        {
+            Ui.Call(tree, "TvwFolder_NodeMouseClick", Ui.Field(tree, "TvwFolder"), new TreeNodeMouseClickEventArgs(node, button, 1, 0, 0));
+        }
+
+        [Fact]
+        public void TreeRenamesOnlyToAFreeFileNameAndMakesFoldersInTheClickedFolder()
+        {
+            string home = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
+            string top = "wtexedit-tree-" + Guid.NewGuid().ToString("N");
+            string dir = Path.Combine(home, top);
+            Directory.CreateDirectory(Path.Combine(dir, "sub"));
+            File.WriteAllText(Path.Combine(dir, "a.tex"), "A\n");
+            File.WriteAllText(Path.Combine(dir, "b.tex"), "B\n");
+            try
+            {
+                Ui.Run(() =>
+                {
+                    Ui.Click(Program.MFTeX, "MnFileTree");
+                    FileTree tree = Program.MFTeX.frmTree;
+                    TreeView view = (TreeView)Ui.Field(tree, "TvwFolder");
+                    TreeNode folder = Find(view.Nodes, "My Documents\\" + top);
+                    NodeClick(tree, folder, MouseButtons.Left);
+                    TreeNode sub = Find(folder.Nodes, folder.FullPath + "\\sub");
+                    TreeNode file = Find(folder.Nodes, folder.FullPath + "\\a.tex");
+
+                    // a taken file name, and then a folder label, are refused and keep their labels
+                    var shown = Ui.Answer(DialogResult.OK, DialogResult.OK);
+                    view.SelectedNode = file;
+                    Ui.Click(tree, "MnFileRename");
+                    ((TextBox)Ui.Field(view, "edit_text_box")).Text = "b.tex";
+                    file.EndEdit(false);
+                    sub.BeginEdit();
+                    ((TextBox)Ui.Field(view, "edit_text_box")).Text = "renamed";
+                    sub.EndEdit(false);
+                    Assert.Equal(2, shown.Count);
+                    Assert.Equal("a.tex", file.Text);
+                    Assert.Equal("sub", sub.Text);
+                    Assert.Equal("A\n", File.ReadAllText(Path.Combine(dir, "a.tex")));
+
+                    // the folder is made in the right-clicked one, and a closed input box makes none
+                    view.SelectedNode = folder;
+                    NodeClick(tree, sub, MouseButtons.Right);
+                    Ui.When<InputBox>(f =>
+                    {
+                        f.TxtInput.Text = "closed";
+                        f.Close();
+                    });
+                    Ui.Click(tree, "MnFolderMake");
+                    Assert.Empty(sub.Nodes);
+                    Ui.When<InputBox>(f =>
+                    {
+                        f.TxtInput.Text = "made";
+                        Ui.Click(f, "CmdOK");
+                    });
+                    Ui.Click(tree, "MnFolderMake");
+                    Assert.Equal("made", sub.Nodes[0].Text);
+                    Assert.True(Directory.Exists(Path.Combine(dir, "sub", "made")));
+                    Assert.Equal(3, folder.Nodes.Count);
+                    Ui.Click(Program.MFTeX, "MnFileTree");
+                });
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
         [Fact]
         public void SectionAndLabelListsFindTheirPlaceAndCommandsInsert()
         {
