@@ -219,10 +219,8 @@ namespace WTeXEdit2016
 			}
 			// Any Isave other than 1 or 2 on a titled document reaches this point with an empty
 			// name.
-			SaveDocFile (DecisionMsg, 1);
-			// A document that did not take the name, or is still marked changed, was not
-			// written: the caller goes on as if cancelled.
-			if(Program.Document[Program.openDocIndex].Text != DecisionMsg || Program.FState[Program.openDocIndex].Dirty){
+			// A document that was not written counts as cancelled for the caller.
+			if(!SaveDocFile (DecisionMsg, 1)){
 				return 2;
 			}
 			Program.MFTeX.TabControl2.Text = Program.SplitFName(DecisionMsg).JFName;
@@ -371,7 +369,10 @@ namespace WTeXEdit2016
 		}
 
 		//--------------------------------- FileSave
-		static public void SaveDocFile(string FileName, int iop)
+		/// <summary>
+		/// Returns whether the file was written.
+		/// </summary>
+		static public bool SaveDocFile(string FileName, int iop)
 		{
 			bool saved = false;
 			try{
@@ -400,7 +401,7 @@ namespace WTeXEdit2016
 				Program.FState[Program.openDocIndex].Dirty = false;
 				Program.MFTeX.TabControl2.SelectedTab.Text = Program.SplitFName(FileName).JFName;
 			}
-			return;
+			return saved;
 		}
 
 		//--------------------------------- SaveOption
