@@ -457,12 +457,12 @@ namespace WTeXEdit2016 {
                 y2 = e.Y;
                 // Positions are shown in mm from the frame origin with y pointing up, rounded to
                 // 0.1 mm.
-                posX = (float)Math.Round((double)((x2 - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero);
-                posY = (float)Math.Round((double)((y0 - y2) * mmPerPixY), 1, MidpointRounding.AwayFromZero);
+                posX = (float)Math.Round((x2 - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero);
+                posY = (float)Math.Round((y0 - y2) * mmPerPixY, 1, MidpointRounding.AwayFromZero);
                 switch (ButtonNo) {
                 case 1:
-                    frameWidth = (float)Math.Round((double)((x2 - x1) * mmPerPixX), 1, MidpointRounding.AwayFromZero);
-                    frameHeight = (float)Math.Round((double)((y1 - y2) * mmPerPixY), 1, MidpointRounding.AwayFromZero);
+                    frameWidth = (float)Math.Round((x2 - x1) * mmPerPixX, 1, MidpointRounding.AwayFromZero);
+                    frameHeight = (float)Math.Round((y1 - y2) * mmPerPixY, 1, MidpointRounding.AwayFromZero);
                     myColor = Color.SkyBlue;
                     p = new Pen(myColor, 1f);
                     // Each move draws another rectangle on the image without clearing it.
@@ -520,7 +520,7 @@ namespace WTeXEdit2016 {
                 float dx = x2 - x1;
                 dy = y1 - y2;
                 // The radius is cut to whole pixels.
-                radius = (int)Math.Sqrt((double)(dx * dx + dy * dy));
+                radius = (int)Math.Sqrt(dx * dx + dy * dy);
                 lblTeXCommd.Text = CircleLine(g, x1, y1, radius, 0);
                 BtnCircle.FlatStyle = FlatStyle.Flat;
                 break;
@@ -603,7 +603,7 @@ namespace WTeXEdit2016 {
             if (dx == 0f) {
                 lineAngle = 1.5707963f;
             } else {
-                lineAngle = (float)Math.Atan((double)((ye - ys) / dx));
+                lineAngle = (float)Math.Atan((ye - ys) / dx);
             }
             headLength = 7f;
             // Atan returns only -90..90 degrees. The head is turned by 30 degrees on one side
@@ -615,12 +615,12 @@ namespace WTeXEdit2016 {
                 headAngle += 3.1415925f;
             }
             // The barb end points are cut to whole pixels before they are drawn.
-            headX = xe - (int)(headLength * Math.Cos((double)headAngle));
-            headY = ye - (int)(headLength * Math.Sin((double)headAngle));
+            headX = xe - (int)(headLength * Math.Cos(headAngle));
+            headY = ye - (int)(headLength * Math.Sin(headAngle));
             g.DrawLine(Pens.Black, headX, headY, xe, ye);
             headAngle -= 1.0471975f;
-            headX = xe - (int)(headLength * Math.Cos((double)headAngle));
-            headY = ye - (int)(headLength * Math.Sin((double)headAngle));
+            headX = xe - (int)(headLength * Math.Cos(headAngle));
+            headY = ye - (int)(headLength * Math.Sin(headAngle));
             g.DrawLine(Pens.Black, headX, headY, xe, ye);
         }
 
@@ -638,7 +638,7 @@ namespace WTeXEdit2016 {
                 py[1] = yy0 - yy1;
                 px[2] = xx3 - xx0;
                 py[2] = yy0 - yy3;
-                radius = (float)Math.Sqrt((double)(px[1] * px[1] + py[1] * py[1]));
+                radius = (float)Math.Sqrt(px[1] * px[1] + py[1] * py[1]);
                 // Both angles are brought into 0..2π. Points on the axes are set directly because
                 // the slope is undefined there.
                 for (int n = 1; n <= 2; n++) {
@@ -649,9 +649,9 @@ namespace WTeXEdit2016 {
                             ang[n] = 4.7123885f;
                         }
                     } else if (px[n] > 0f) {
-                        ang[n] = (float)Math.Atan((double)(py[n] / px[n]));
+                        ang[n] = (float)Math.Atan(py[n] / px[n]);
                     } else if (px[n] < 0f) {
-                        ang[n] = (float)(pi + Math.Atan((double)(py[n] / px[n])));
+                        ang[n] = (float)(pi + Math.Atan(py[n] / px[n]));
                     }
                     if (ang[n] < 0f) {
                         ang[n] = (float)(6.283185 + ang[n]);
@@ -661,8 +661,8 @@ namespace WTeXEdit2016 {
                 py[0] = yy1;
                 // The end point is moved onto the circle through the start point, so both ends lie
                 // at the same radius.
-                px[2] = xx0 + radius * (float)Math.Cos((double)ang[2]);
-                py[2] = yy0 - radius * (float)Math.Sin((double)ang[2]);
+                px[2] = xx0 + radius * (float)Math.Cos(ang[2]);
+                py[2] = yy0 - radius * (float)Math.Sin(ang[2]);
                 if (ang[1] > ang[2]) {
                     swap = ang[1];
                     ang[1] = ang[2];
@@ -679,8 +679,8 @@ namespace WTeXEdit2016 {
                 if (ang[0] > 6.283185) {
                     ang[0] = ang[0] - 6.283185f;
                 }
-                px[1] = xx0 + radius * (float)Math.Cos((double)ang[0]);
-                py[1] = yy0 - radius * (float)Math.Sin((double)ang[0]);
+                px[1] = xx0 + radius * (float)Math.Cos(ang[0]);
+                py[1] = yy0 - radius * (float)Math.Sin(ang[0]);
                 p = new Pen(Color.Black) { Brush = Brushes.Black };
                 g.DrawEllipse(p, xx1 - 2f, yy1 - 2f, 4f, 4f);
                 g.DrawEllipse(p, px[1] - 2f, py[1] - 2f, 4f, 4f);
@@ -696,12 +696,12 @@ namespace WTeXEdit2016 {
                 } else {
                     g.DrawArc(Pens.Black, xx0 - radius, yy0 - radius, 2f * radius, 2f * radius, -ang[1] * 57.295784f, -(ang[2] - ang[1]) * 57.295784f);
                 }
-                txtV01.Text = Convert.ToString(Math.Round((double)((px[0] - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-                txtV02.Text = Convert.ToString(Math.Round((double)((y0 - py[0]) * mmPerPixY), 1, MidpointRounding.AwayFromZero));
-                txtV03.Text = Convert.ToString(Math.Round((double)((px[1] - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-                txtV04.Text = Convert.ToString(Math.Round((double)((y0 - py[1]) * mmPerPixY), 1, MidpointRounding.AwayFromZero));
-                txtV05.Text = Convert.ToString(Math.Round((double)((px[2] - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-                txtV06.Text = Convert.ToString(Math.Round((double)((y0 - py[2]) * mmPerPixY), 1, MidpointRounding.AwayFromZero));
+                txtV01.Text = Convert.ToString(Math.Round((px[0] - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+                txtV02.Text = Convert.ToString(Math.Round((y0 - py[0]) * mmPerPixY, 1, MidpointRounding.AwayFromZero));
+                txtV03.Text = Convert.ToString(Math.Round((px[1] - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+                txtV04.Text = Convert.ToString(Math.Round((y0 - py[1]) * mmPerPixY, 1, MidpointRounding.AwayFromZero));
+                txtV05.Text = Convert.ToString(Math.Round((px[2] - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+                txtV06.Text = Convert.ToString(Math.Round((y0 - py[2]) * mmPerPixY, 1, MidpointRounding.AwayFromZero));
             }
             // With iopt 1 nothing is recomputed. The command is rebuilt from 値1～値6 as the user
             // edited them.
@@ -729,8 +729,8 @@ namespace WTeXEdit2016 {
                 py[2 * n + 1] = point.yp;
             }
             for (int n = 0; n <= 15; n++) {
-                px[n] = (float)Math.Round((double)((px[n] * rx + X - x0) * xm), 2, MidpointRounding.AwayFromZero);
-                py[n] = (float)Math.Round((double)((py[n] * ry + y0 - Y) * ym), 2, MidpointRounding.AwayFromZero);
+                px[n] = (float)Math.Round((px[n] * rx + X - x0) * xm, 2, MidpointRounding.AwayFromZero);
+                py[n] = (float)Math.Round((py[n] * ry + y0 - Y) * ym, 2, MidpointRounding.AwayFromZero);
             }
             // Point 16 repeats point 0 so that the last curve closes the ellipse.
             px[16] = px[0];
@@ -754,8 +754,8 @@ namespace WTeXEdit2016 {
             p = new Pen(Color.Black) { DashStyle = DashStyle.Dash };
             g.DrawLine(p, xx1, yy1, xx2, yy2);
             if (iopt == 0) {
-                stepX = (float)Math.Round((double)((xx1 - x0) * mmPerPixX), 2, MidpointRounding.AwayFromZero);
-                stepY = (float)Math.Round((double)((y0 - yy1) * mmPerPixY), 2, MidpointRounding.AwayFromZero);
+                stepX = (float)Math.Round((xx1 - x0) * mmPerPixX, 2, MidpointRounding.AwayFromZero);
+                stepY = (float)Math.Round((y0 - yy1) * mmPerPixY, 2, MidpointRounding.AwayFromZero);
                 txtV01.Text = Convert.ToString(stepX);
                 txtV02.Text = Convert.ToString(stepY);
                 dx = xx2 - xx1;
@@ -763,7 +763,7 @@ namespace WTeXEdit2016 {
                 // The number of dash steps is the pixel length divided by the step dl. A
                 // horizontal 80 px drag with dl = 8 gives count 10 and a step of (8, 0) px. The
                 // dash drawn in each step is half a step long: 4 px.
-                count = (float)Math.Sqrt((double)(dx * dx + dy * dy)) / dl;
+                count = (float)Math.Sqrt(dx * dx + dy * dy) / dl;
                 // A zero-length drag would divide by zero in the step below, so no command is
                 // produced.
                 if (count == 0d) {
@@ -773,9 +773,9 @@ namespace WTeXEdit2016 {
                 stepX = dx / count;
                 stepY = dy / count;
                 dashLength = Math.Abs(stepX) / 2f;
-                count = (float)Math.Round((double)count, 0, MidpointRounding.AwayFromZero);
-                stepX = (float)Math.Round((double)(stepX * mmPerPixX), 2, MidpointRounding.AwayFromZero);
-                stepY = (float)Math.Round((double)(stepY * mmPerPixY), 2, MidpointRounding.AwayFromZero);
+                count = (float)Math.Round(count, 0, MidpointRounding.AwayFromZero);
+                stepX = (float)Math.Round(stepX * mmPerPixX, 2, MidpointRounding.AwayFromZero);
+                stepY = (float)Math.Round(stepY * mmPerPixY, 2, MidpointRounding.AwayFromZero);
                 txtV03.Text = Convert.ToString(stepX);
                 txtV04.Text = Convert.ToString(stepY);
                 txtV05.Text = Convert.ToString(count);
@@ -790,7 +790,7 @@ namespace WTeXEdit2016 {
                 } else if (stepY == 0f) {
                     stepX = 1f;
                 }
-                dashLength = (float)Math.Round((double)(dashLength * mmPerPixX), 2, MidpointRounding.AwayFromZero);
+                dashLength = (float)Math.Round(dashLength * mmPerPixX, 2, MidpointRounding.AwayFromZero);
                 txtV06.Text = Convert.ToString(stepX);
                 txtV07.Text = Convert.ToString(stepY);
                 txtV08.Text = Convert.ToString(dashLength);
@@ -802,8 +802,8 @@ namespace WTeXEdit2016 {
                     // the end point.
                     stepX = xx2 - x0 - dx / count;
                     stepY = y0 - yy2 - dy / count;
-                    txtV09.Text = Convert.ToString(Math.Round((double)(stepX * mmPerPixX), 2, MidpointRounding.AwayFromZero));
-                    txtV10.Text = Convert.ToString(Math.Round((double)(stepY * mmPerPixY), 2, MidpointRounding.AwayFromZero));
+                    txtV09.Text = Convert.ToString(Math.Round(stepX * mmPerPixX, 2, MidpointRounding.AwayFromZero));
+                    txtV10.Text = Convert.ToString(Math.Round(stepY * mmPerPixY, 2, MidpointRounding.AwayFromZero));
                 }
             }
             result = ComMulti + txtV01.Text + "," + txtV02.Text + ")(" + txtV03.Text + "," + txtV04.Text + "){";
@@ -823,8 +823,8 @@ namespace WTeXEdit2016 {
             float mmPerPixY = 25.4f / g.DpiY;
             string text = TxtTheta.Text;
             if (iopt == 0) {
-                txtV01.Text = Convert.ToString(Math.Round((double)((xx1 - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-                txtV02.Text = Convert.ToString(Math.Round((double)((y0 - yy1) * mmPerPixY), 1, MidpointRounding.AwayFromZero));
+                txtV01.Text = Convert.ToString(Math.Round((xx1 - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+                txtV02.Text = Convert.ToString(Math.Round((y0 - yy1) * mmPerPixY, 1, MidpointRounding.AwayFromZero));
                 txtV03.Text = text;
             } else if (iopt == 1) {
                 text = txtV03.Text;
@@ -835,10 +835,10 @@ namespace WTeXEdit2016 {
         private string CircleLine(Graphics g, float xx1, float yy1, float rr, int iopt) {
             g.DrawEllipse(Pens.Black, xx1 - rr, yy1 - rr, 2f * rr, 2f * rr);
             if (iopt == 0) {
-                txtV01.Text = Convert.ToString(Math.Round((double)((xx1 - x0) * 25.4f / g.DpiX), 1, MidpointRounding.AwayFromZero));
-                txtV02.Text = Convert.ToString(Math.Round((double)((y0 - yy1) * 25.4f / g.DpiY), 1, MidpointRounding.AwayFromZero));
+                txtV01.Text = Convert.ToString(Math.Round((xx1 - x0) * 25.4f / g.DpiX, 1, MidpointRounding.AwayFromZero));
+                txtV02.Text = Convert.ToString(Math.Round((y0 - yy1) * 25.4f / g.DpiY, 1, MidpointRounding.AwayFromZero));
                 // \circle takes the diameter, so twice the radius is written.
-                txtV03.Text = Convert.ToString(Math.Round((double)(2f * rr * 25.4f / g.DpiX), 1, MidpointRounding.AwayFromZero));
+                txtV03.Text = Convert.ToString(Math.Round(2f * rr * 25.4f / g.DpiX, 1, MidpointRounding.AwayFromZero));
             }
             return ComPut + txtV01.Text + "," + txtV02.Text + "){\\circle{" + txtV03.Text + "}}";
         }
@@ -858,8 +858,8 @@ namespace WTeXEdit2016 {
             p = new Pen(myColor, 1f);
             g.DrawLine(p, x1 - 4f, y1, x1 + 4f, y1);
             g.DrawLine(p, x1, y1 - 4f, x1, y1 + 4f);
-            posX = (float)Math.Round((double)((x1 - x0) * 25.4f / g.DpiY), 2, MidpointRounding.AwayFromZero);
-            posY = (float)Math.Round((double)((y0 - y1) * 25.4f / g.DpiY), 2, MidpointRounding.AwayFromZero);
+            posX = (float)Math.Round((x1 - x0) * 25.4f / g.DpiY, 2, MidpointRounding.AwayFromZero);
+            posY = (float)Math.Round((y0 - y1) * 25.4f / g.DpiY, 2, MidpointRounding.AwayFromZero);
             txtV01.Text = Convert.ToString(posX);
             txtV02.Text = Convert.ToString(posY);
             PictureBox1.Refresh();
@@ -882,10 +882,10 @@ namespace WTeXEdit2016 {
             kind = PreButton;
             if (iopt == 0) {
                 kind = ButtonNo;
-                startX = (float)Math.Round((double)((xx1 - x0) * mmPerPixX), 2, MidpointRounding.AwayFromZero);
-                startY = (float)Math.Round((double)((y0 - yy1) * mmPerPixY), 2, MidpointRounding.AwayFromZero);
-                dx = (float)Math.Round((double)((xx2 - xx1) * mmPerPixX), 2, MidpointRounding.AwayFromZero);
-                dy = (float)Math.Round((double)((yy1 - yy2) * mmPerPixY), 2, MidpointRounding.AwayFromZero);
+                startX = (float)Math.Round((xx1 - x0) * mmPerPixX, 2, MidpointRounding.AwayFromZero);
+                startY = (float)Math.Round((y0 - yy1) * mmPerPixY, 2, MidpointRounding.AwayFromZero);
+                dx = (float)Math.Round((xx2 - xx1) * mmPerPixX, 2, MidpointRounding.AwayFromZero);
+                dy = (float)Math.Round((yy1 - yy2) * mmPerPixY, 2, MidpointRounding.AwayFromZero);
                 txtV01.Text = Convert.ToString(startX);
                 txtV02.Text = Convert.ToString(startY);
                 if (xx2 == xx1) {
@@ -901,7 +901,7 @@ namespace WTeXEdit2016 {
                     txtV04.Text = Convert.ToString(10f * dy);
                     length = Math.Abs(dx);
                 }
-                length = (float)Math.Round((double)length, 2, MidpointRounding.AwayFromZero);
+                length = (float)Math.Round(length, 2, MidpointRounding.AwayFromZero);
                 txtV05.Text = Convert.ToString(length);
                 if (kind == 4) {
                     ArrowHead(g, xx1, yy1, xx2, yy2);
@@ -935,7 +935,7 @@ namespace WTeXEdit2016 {
                 // Grid lines sit at rounded multiples of the pixels per mm. At 96 DPI, with 3.78
                 // px/mm, the lines fall at 4, 8, 11, 15 px, so spacing varies by a pixel while the
                 // total stays true.
-                nextPix = (int)Math.Round((double)pixPerMmY, MidpointRounding.AwayFromZero);
+                nextPix = (int)Math.Round(pixPerMmY, MidpointRounding.AwayFromZero);
                 for (int i = 1; i <= yy1 - yy2; i++) {
                     if (i == nextPix) {
                         width = 1;
@@ -953,11 +953,11 @@ namespace WTeXEdit2016 {
                         p = new Pen(myColor, width);
                         g.DrawLine(p, xx1, yy1 - i, xx2, yy1 - i);
                         count++;
-                        nextPix = (int)Math.Round((double)(count * pixPerMmY), MidpointRounding.AwayFromZero);
+                        nextPix = (int)Math.Round(count * pixPerMmY, MidpointRounding.AwayFromZero);
                     }
                 }
                 count = 1;
-                nextPix = (int)Math.Round((double)pixPerMmX, MidpointRounding.AwayFromZero);
+                nextPix = (int)Math.Round(pixPerMmX, MidpointRounding.AwayFromZero);
                 for (int j = 1; j <= xx2 - xx1; j++) {
                     if (j == nextPix) {
                         width = 1;
@@ -973,11 +973,11 @@ namespace WTeXEdit2016 {
                         p = new Pen(myColor, width);
                         g.DrawLine(p, xx1 + j, yy1, xx1 + j, yy2);
                         count++;
-                        nextPix = (int)Math.Round((double)(count * pixPerMmX), MidpointRounding.AwayFromZero);
+                        nextPix = (int)Math.Round(count * pixPerMmX, MidpointRounding.AwayFromZero);
                     }
                 }
-                txtV01.Text = Convert.ToString(Math.Round((double)((xx2 - xx1) / pixPerMmX), MidpointRounding.AwayFromZero));
-                txtV02.Text = Convert.ToString(Math.Round((double)((yy1 - yy2) / pixPerMmY), MidpointRounding.AwayFromZero));
+                txtV01.Text = Convert.ToString(Math.Round((xx2 - xx1) / pixPerMmX, MidpointRounding.AwayFromZero));
+                txtV02.Text = Convert.ToString(Math.Round((yy1 - yy2) / pixPerMmY, MidpointRounding.AwayFromZero));
             }
             // Only one frame is allowed. 図枠クリア enables these buttons again.
             BtnFrame.Enabled = false;
@@ -994,10 +994,10 @@ namespace WTeXEdit2016 {
             float mmPerPixY = 25.4f / g.DpiY;
             g.DrawEllipse(Pens.Black, xx1 - aa, yy1 - bb, 2f * aa, 2f * bb);
             string command = BzEllipse(mmPerPixX, mmPerPixY, xx1, yy1, aa, bb) + CrLf;
-            txtV01.Text = Convert.ToString(Math.Round((double)((xx1 - x0) * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-            txtV02.Text = Convert.ToString(Math.Round((double)((y0 - yy1) * mmPerPixY), 1, MidpointRounding.AwayFromZero));
-            txtV03.Text = Convert.ToString(Math.Round((double)(aa * mmPerPixX), 1, MidpointRounding.AwayFromZero));
-            txtV04.Text = Convert.ToString(Math.Round((double)(bb * mmPerPixY), 1, MidpointRounding.AwayFromZero));
+            txtV01.Text = Convert.ToString(Math.Round((xx1 - x0) * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+            txtV02.Text = Convert.ToString(Math.Round((y0 - yy1) * mmPerPixY, 1, MidpointRounding.AwayFromZero));
+            txtV03.Text = Convert.ToString(Math.Round(aa * mmPerPixX, 1, MidpointRounding.AwayFromZero));
+            txtV04.Text = Convert.ToString(Math.Round(bb * mmPerPixY, 1, MidpointRounding.AwayFromZero));
             MessageBox.Show(command);
             return command;
         }
@@ -1300,15 +1300,15 @@ namespace WTeXEdit2016 {
                 py = Program.ToSngl(txtV[2 * n + 1].Text);
                 point.xp = px + shiftX;
                 point.yp = py + shiftY;
-                txtV[2 * n].Text = Convert.ToString(Math.Round((double)point.xp, 1, MidpointRounding.AwayFromZero));
-                txtV[2 * n + 1].Text = Convert.ToString(Math.Round((double)point.yp, 1, MidpointRounding.AwayFromZero));
+                txtV[2 * n].Text = Convert.ToString(Math.Round(point.xp, 1, MidpointRounding.AwayFromZero));
+                txtV[2 * n + 1].Text = Convert.ToString(Math.Round(point.yp, 1, MidpointRounding.AwayFromZero));
             }
             // The arrowed dashed line also moves the start of its tip vector.
             if (Pn == 6) {
                 px = Program.ToSngl(txtV09.Text) + shiftX;
                 py = Program.ToSngl(txtV10.Text) + shiftY;
-                txtV[8].Text = Convert.ToString(Math.Round((double)px, 1, MidpointRounding.AwayFromZero));
-                txtV[9].Text = Convert.ToString(Math.Round((double)py, 1, MidpointRounding.AwayFromZero));
+                txtV[8].Text = Convert.ToString(Math.Round(px, 1, MidpointRounding.AwayFromZero));
+                txtV[9].Text = Convert.ToString(Math.Round(py, 1, MidpointRounding.AwayFromZero));
             }
         }
 
@@ -1333,8 +1333,8 @@ namespace WTeXEdit2016 {
                 point = Rotate(px - centerX, py - centerY, theta);
                 point.xp += centerX;
                 point.yp += centerY;
-                txtV[2 * n].Text = Convert.ToString(Math.Round((double)point.xp, 1, MidpointRounding.AwayFromZero));
-                txtV[2 * n + 1].Text = Convert.ToString(Math.Round((double)point.yp, 1, MidpointRounding.AwayFromZero));
+                txtV[2 * n].Text = Convert.ToString(Math.Round(point.xp, 1, MidpointRounding.AwayFromZero));
+                txtV[2 * n + 1].Text = Convert.ToString(Math.Round(point.yp, 1, MidpointRounding.AwayFromZero));
             }
         }
 
@@ -1351,16 +1351,16 @@ namespace WTeXEdit2016 {
                 point = Rotate(px, py, theta);
                 dirX = point.xp / count;
                 dirY = point.yp / count;
-                txtV03.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));
-                txtV04.Text = Convert.ToString(Math.Round((double)dirY, 1, MidpointRounding.AwayFromZero));
+                txtV03.Text = Convert.ToString(Math.Round(dirX, 1, MidpointRounding.AwayFromZero));
+                txtV04.Text = Convert.ToString(Math.Round(dirY, 1, MidpointRounding.AwayFromZero));
                 // The dash is half the x step in mm, taken before the slope is scaled by 10, as
                 // BreakLine does.
                 length = Math.Abs(dirX) / 2f;
                 dirX = 10f * dirX;
                 dirY = 10f * dirY;
-                lineAngle = (float)Math.Atan((double)(py / px));
+                lineAngle = (float)Math.Atan(py / px);
                 // A vertical dash (slope x 0) is as long as its length says.
-                slantLength = px == 0f ? dashLength : dashLength / (float)Math.Cos((double)lineAngle);
+                slantLength = px == 0f ? dashLength : dashLength / (float)Math.Cos(lineAngle);
                 // A slope that rounds to 0 in one direction makes the dash vertical or
                 // horizontal, keeping the sign of the other direction.
                 if (Math.Abs(dirX) < 0.05f) {
@@ -1372,14 +1372,14 @@ namespace WTeXEdit2016 {
                     dirX = Math.Sign(dirX);
                     length = slantLength;
                 }
-                txtV06.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));
-                txtV07.Text = Convert.ToString(Math.Round((double)dirY, 1, MidpointRounding.AwayFromZero));
-                txtV08.Text = Convert.ToString(Math.Round((double)length, 2, MidpointRounding.AwayFromZero));
+                txtV06.Text = Convert.ToString(Math.Round(dirX, 1, MidpointRounding.AwayFromZero));
+                txtV07.Text = Convert.ToString(Math.Round(dirY, 1, MidpointRounding.AwayFromZero));
+                txtV08.Text = Convert.ToString(Math.Round(length, 2, MidpointRounding.AwayFromZero));
                 if (Pn == 6) {
                     // The arrow \vector starts one rotated step before the end of the rotated full
                     // vector, as BreakLine places it.
-                    px = (float)Math.Round((double)(point.xp - point.xp / count), 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV01.Text);
-                    py = (float)Math.Round((double)(point.yp - point.yp / count), 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV02.Text);
+                    px = (float)Math.Round(point.xp - point.xp / count, 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV01.Text);
+                    py = (float)Math.Round(point.yp - point.yp / count, 2, MidpointRounding.AwayFromZero) + Program.ToSngl(txtV02.Text);
                     txtV09.Text = Convert.ToString(px);
                     txtV10.Text = Convert.ToString(py);
                 }
@@ -1395,8 +1395,8 @@ namespace WTeXEdit2016 {
                 // lineLength / px times its slope (lineLength / py for a vertical line), so the
                 // rotated run is that times the rotated x.
                 length = Math.Abs(lineLength * point.xp / (px == 0f ? py : px));
-                lineAngle = (float)Math.Atan((double)(py / px));
-                slantLength = px == 0f ? lineLength : lineLength / (float)Math.Cos((double)lineAngle);
+                lineAngle = (float)Math.Atan(py / px);
+                slantLength = px == 0f ? lineLength : lineLength / (float)Math.Cos(lineAngle);
                 // A slope that rounds to 0 in one direction makes the line vertical or
                 // horizontal, keeping the sign of the other direction.
                 if (Math.Abs(dirX) < 0.05f) {
@@ -1409,9 +1409,9 @@ namespace WTeXEdit2016 {
                     dirX = Math.Sign(dirX);
                     length = slantLength;
                 }
-                txtV03.Text = Convert.ToString(Math.Round((double)dirX, 1, MidpointRounding.AwayFromZero));
-                txtV04.Text = Convert.ToString(Math.Round((double)dirY, 1, MidpointRounding.AwayFromZero));
-                txtV05.Text = Convert.ToString(Math.Round((double)length, 2, MidpointRounding.AwayFromZero));
+                txtV03.Text = Convert.ToString(Math.Round(dirX, 1, MidpointRounding.AwayFromZero));
+                txtV04.Text = Convert.ToString(Math.Round(dirY, 1, MidpointRounding.AwayFromZero));
+                txtV05.Text = Convert.ToString(Math.Round(length, 2, MidpointRounding.AwayFromZero));
             }
         }
 
@@ -1433,8 +1433,8 @@ namespace WTeXEdit2016 {
         /// </summary>
         private Program.Coordinate Rotate(float X, float Y, float theta) {
             Program.Coordinate point = default(Program.Coordinate);
-            point.xp = X * (float)Math.Cos((double)theta) - Y * (float)Math.Sin((double)theta);
-            point.yp = X * (float)Math.Sin((double)theta) + Y * (float)Math.Cos((double)theta);
+            point.xp = X * (float)Math.Cos(theta) - Y * (float)Math.Sin(theta);
+            point.yp = X * (float)Math.Sin(theta) + Y * (float)Math.Cos(theta);
             return point;
         }
 
