@@ -114,7 +114,7 @@ namespace WTeXEdit2016 {
         private TextBox TxtTheta;
         private TextBox txtV01;
         public Label lblTeXCommd;
-        private Button BtnBreakAllowLine2;
+        private Button BtnBreakArrowLine2;
         private Button BtnBreakLine2;
         private TabPage tabPage4;
         private Button BtnClearFrame;
@@ -224,7 +224,7 @@ namespace WTeXEdit2016 {
             BtnBreakArrowLine.FlatStyle = FlatStyle.System;
         }
 
-        private void BtnBreakAllowLine2_Click(object sender, EventArgs e) {
+        private void BtnBreakArrowLine2_Click(object sender, EventArgs e) {
             ReplBoxes("回転の中心座標(x, y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
             CmdReNameOK.Text = "OK";
             StartDraw("値9,値10に始点の座標(x1,y1)を、値11,値12に終点の座標(x2,y2)を入力し、OKを押します.", 12);
@@ -1463,7 +1463,7 @@ namespace WTeXEdit2016 {
             this.BtnRotInput = new Button();
             this.BtnRotation = new Button();
             this.BtnBreakLine2 = new Button();
-            this.BtnBreakAllowLine2 = new Button();
+            this.BtnBreakArrowLine2 = new Button();
             this.BtnClearFrame = new Button();
             this.BtnCharIns = new Button();
             this.tabControl1 = new TabControl();
@@ -1789,23 +1789,23 @@ namespace WTeXEdit2016 {
             this.BtnBreakLine2.UseVisualStyleBackColor = false;
             this.BtnBreakLine2.Click += new EventHandler(this.BtnBreakLine2_Click);
             // 
-            // BtnBreakAllowLine2
+            // BtnBreakArrowLine2
             // 
-            this.BtnBreakAllowLine2.BackColor = Color.WhiteSmoke;
-            this.BtnBreakAllowLine2.FlatAppearance.BorderColor = Color.Green;
-            this.BtnBreakAllowLine2.FlatAppearance.BorderSize = 2;
-            this.BtnBreakAllowLine2.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
-            this.BtnBreakAllowLine2.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 255, 255);
-            this.BtnBreakAllowLine2.FlatStyle = FlatStyle.Flat;
-            this.BtnBreakAllowLine2.Location = new Point(139, 0);
-            this.BtnBreakAllowLine2.Margin = new Padding(2);
-            this.BtnBreakAllowLine2.Name = "BtnBreakAllowLine2";
-            this.BtnBreakAllowLine2.Size = new Size(118, 24);
-            this.BtnBreakAllowLine2.TabIndex = 2;
-            this.BtnBreakAllowLine2.Text = "破線矢印(キー入力)";
-            this.toolTip1.SetToolTip(this.BtnBreakAllowLine2, "始点,終点の座標をキー入力します.\r\n");
-            this.BtnBreakAllowLine2.UseVisualStyleBackColor = false;
-            this.BtnBreakAllowLine2.Click += new EventHandler(this.BtnBreakAllowLine2_Click);
+            this.BtnBreakArrowLine2.BackColor = Color.WhiteSmoke;
+            this.BtnBreakArrowLine2.FlatAppearance.BorderColor = Color.Green;
+            this.BtnBreakArrowLine2.FlatAppearance.BorderSize = 2;
+            this.BtnBreakArrowLine2.FlatAppearance.MouseDownBackColor = Color.FromArgb(255, 224, 192);
+            this.BtnBreakArrowLine2.FlatAppearance.MouseOverBackColor = Color.FromArgb(192, 255, 255);
+            this.BtnBreakArrowLine2.FlatStyle = FlatStyle.Flat;
+            this.BtnBreakArrowLine2.Location = new Point(139, 0);
+            this.BtnBreakArrowLine2.Margin = new Padding(2);
+            this.BtnBreakArrowLine2.Name = "BtnBreakArrowLine2";
+            this.BtnBreakArrowLine2.Size = new Size(118, 24);
+            this.BtnBreakArrowLine2.TabIndex = 2;
+            this.BtnBreakArrowLine2.Text = "破線矢印(キー入力)";
+            this.toolTip1.SetToolTip(this.BtnBreakArrowLine2, "始点,終点の座標をキー入力します.\r\n");
+            this.BtnBreakArrowLine2.UseVisualStyleBackColor = false;
+            this.BtnBreakArrowLine2.Click += new EventHandler(this.BtnBreakArrowLine2_Click);
             // 
             // BtnClearFrame
             // 
@@ -1896,7 +1896,7 @@ namespace WTeXEdit2016 {
             // tabPage3
             // 
             this.tabPage3.Controls.Add(this.BtnCharIns);
-            this.tabPage3.Controls.Add(this.BtnBreakAllowLine2);
+            this.tabPage3.Controls.Add(this.BtnBreakArrowLine2);
             this.tabPage3.Controls.Add(this.BtnBreakLine2);
             this.tabPage3.Location = new Point(4, 26);
             this.tabPage3.Margin = new Padding(2);
