@@ -185,32 +185,32 @@ namespace WTeXEdit2016
 		//--------------------------------- FileSaveProc
 		static public int FileSaveProc(Form FmName, int Isave)
 		{
-			string DecisionMsg = "";
+			string SaveFName = "";
 			if(Program.openDocIndex == -1){
 				return 2;
 			}
-			Program.Document[Program.openDocIndex].Focus(); //ok
+			Program.Document[Program.openDocIndex].Focus();
 			if(Program.Left(FmName.Text,2) == "無題"){
-				DecisionMsg = GetFileName(2, ".tex", "TeX ﾌｧｲﾙ (*.tex)|*.tex|ﾃｷｽﾄﾌｧｲﾙ (*.txt)|*.txt|MetaPostﾌｧｲﾙ (*.mp)|*.mp|全てのﾌｧｲﾙ (*.*)|*.*","");
-				if(DecisionMsg == ""){
+				SaveFName = GetFileName(2, ".tex", "TeX ﾌｧｲﾙ (*.tex)|*.tex|ﾃｷｽﾄﾌｧｲﾙ (*.txt)|*.txt|MetaPostﾌｧｲﾙ (*.mp)|*.mp|全てのﾌｧｲﾙ (*.*)|*.*","");
+				if(SaveFName == ""){
 					return 2;
 				}
 			}else{
 				if(Isave == 1){
-					DecisionMsg = FmName.Text;
+					SaveFName = FmName.Text;
 					// The form passed in must be the active document, or the text of another
 					// document would be written under this name.
-					if(DecisionMsg != Program.Document[Program.openDocIndex].Text){
-						MessageBox.Show(DecisionMsg + "は現在開かれているﾌｧｲﾙ名と一致しません.\r\n上書きを中止します.\r\n\u3000次のﾒｯｾｰｼﾞで[ｷｬﾝｾﾙ]を押した後\r\nﾒﾆｭｰｳｲﾝﾄﾞｳで当該の子ｳｲﾝﾄﾞｳをｱｸﾃｨﾌﾞにしてから試みて下さい.");
+					if(SaveFName != Program.Document[Program.openDocIndex].Text){
+						MessageBox.Show(SaveFName + "は現在開かれているﾌｧｲﾙ名と一致しません.\r\n上書きを中止します.\r\n\u3000次のﾒｯｾｰｼﾞで[ｷｬﾝｾﾙ]を押した後\r\nﾒﾆｭｰｳｲﾝﾄﾞｳで当該の子ｳｲﾝﾄﾞｳをｱｸﾃｨﾌﾞにしてから試みて下さい.");
 						return 2;
 					}
 				}else if(Isave == 2){
-					DecisionMsg = GetFileName(2, FmName.Text, "TeX ﾌｧｲﾙ (*.tex)|*.tex|ﾃｷｽﾄﾌｧｲﾙ (*.txt)|*.txt|MetaPostﾌｧｲﾙ (*.mp)|*.mp|全てのﾌｧｲﾙ (*.*)|*.*","");
-					if(DecisionMsg == ""){
+					SaveFName = GetFileName(2, FmName.Text, "TeX ﾌｧｲﾙ (*.tex)|*.tex|ﾃｷｽﾄﾌｧｲﾙ (*.txt)|*.txt|MetaPostﾌｧｲﾙ (*.mp)|*.mp|全てのﾌｧｲﾙ (*.*)|*.*","");
+					if(SaveFName == ""){
 						return 2;
 					}
-					if(File.Exists(DecisionMsg)==true){
-						if(MessageBox.Show(DecisionMsg +"は既に存在します.上書きしてもいいですか?","ファイル上書き許可",
+					if(File.Exists(SaveFName)==true){
+						if(MessageBox.Show(SaveFName +"は既に存在します.上書きしてもいいですか?","ファイル上書き許可",
 							MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == DialogResult.No){
 							return 2;
 						}
@@ -220,10 +220,10 @@ namespace WTeXEdit2016
 			// Any Isave other than 1 or 2 on a titled document reaches this point with an empty
 			// name.
 			// A document that was not written counts as cancelled for the caller.
-			if(!SaveDocFile (DecisionMsg, 1)){
+			if(!SaveDocFile (SaveFName, 1)){
 				return 2;
 			}
-			Program.MFTeX.TabControl2.Text = Program.SplitFName(DecisionMsg).JFName;
+			Program.MFTeX.TabControl2.Text = Program.SplitFName(SaveFName).JFName;
 			return 1;
 		}
 
@@ -252,7 +252,7 @@ namespace WTeXEdit2016
 				}
 			}
 
-			NumL = 0; //ok
+			NumL = 0;
 			try{
 				System.Text.Encoding targetEncoding = Program.GetCode( System.IO.File.ReadAllBytes(FileName) );
 
@@ -333,7 +333,7 @@ namespace WTeXEdit2016
 			// cancelled, and any other iopt also returns an empty string.
 			if(iopt == 1){
 				Program.MFTeX.openFileDialog1.Title = strTitle;
-				Program.MFTeX.openFileDialog1.InitialDirectory = strInitDirectory; //ok,
+				Program.MFTeX.openFileDialog1.InitialDirectory = strInitDirectory;
 				Program.MFTeX.openFileDialog1.FilterIndex = 1;
 				Program.MFTeX.openFileDialog1.FileName = strFileName;
 				Program.MFTeX.openFileDialog1.Filter = strFilter;
@@ -378,7 +378,7 @@ namespace WTeXEdit2016
 			try{
 				Program.Document[Program.openDocIndex].Cursor = Cursors.WaitCursor;
 				TeXTextConvSave(FileName);
-				Program.Document[Program.openDocIndex].Cursor = Cursors.Default; //ok
+				Program.Document[Program.openDocIndex].Cursor = Cursors.Default;
 				saved = true;
 			}
 			catch(FileNotFoundException ex){
@@ -414,7 +414,7 @@ namespace WTeXEdit2016
 			lPath = Program.AppPath() + "\\" + "wtexedit.opt";
 
 			try{
-				using StreamWriter swConfig = new StreamWriter(@lPath, false);
+				using StreamWriter swConfig = new StreamWriter(lPath, false);
 				swConfig.WriteLine(Convert.ToString(Program.gCparam) + "," + Convert.ToString(Program.gExPathNum)+ "," + Convert.ToString(Program.gManNum)+ "," + Convert.ToString(Program.gCode)); // 出力
 				for(int i = 0; i <= Program.gCparam; i++){
 					swConfig.WriteLine(d + Program.gTexPath[i] + d + "," + d + Program.gCommPar[i] + d);
@@ -486,7 +486,7 @@ namespace WTeXEdit2016
 				if(Program.Right(FileName,4) == ".log"){
 					Program.MFTeX.frmNote.Text = "ﾛｸﾞﾌｧｲﾙ：";
 				}
-				Program.MFTeX.frmNote.Text = Program.MFTeX.frmNote.Text + " " + FileName; //ok
+				Program.MFTeX.frmNote.Text = Program.MFTeX.frmNote.Text + " " + FileName;
 				if(iopt == 0){
 					FPath = TempFileName;
 					using (StreamWriter swFileText = new StreamWriter(TempFileName)){
