@@ -273,10 +273,8 @@ namespace WTeXEdit2016
             string lstrFileNm;  // 選択されたファイル名
             string stringforlblExplain = " に変換します.";
 
-            string PathIchiara = Program.AppPath();
-
             liSelItem = LstParam.SelectedIndex;
-            lstrFileNm = PathIchiara + "\\WTeXPara.lst";
+            lstrFileNm = Program.AppPath() + "\\WTeXPara.lst";
             switch (Program.gSelIndex)
             {
                 case 1:
@@ -391,7 +389,6 @@ namespace WTeXEdit2016
         }
 
         // ﾊﾟﾗﾒｰﾀﾌｧｲﾙのﾘ-ﾄﾞ ﾙ-ﾁﾝ
-        // Edit begin ------------------------------------------------------
         public void ParamRead(string FileName, int iopt, int iterm, int isel)
         {
             // iopt=0: start(list item mode)
@@ -532,9 +529,7 @@ namespace WTeXEdit2016
                 }
             }
         }
-        // Edit end ------------------------------------------------------
 
-        // To make tidy SELECTPARA.cs
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -36,7 +36,7 @@ namespace WTeXEdit2016
         /// <summary>
         /// Elapsed time, raised by one second on each timer tick.
         /// </summary>
-        private TimeSpan startTime = new TimeSpan(0, 0, 0);
+        private TimeSpan elapsedTime = new TimeSpan(0, 0, 0);
 
         #region アセンブリ属性のアクセス
 
@@ -147,15 +147,14 @@ namespace WTeXEdit2016
         }
 
         //Timerのインターバルは1000msなので、1秒経つ度に呼ばれる
-        //startTime変数を1秒ずつ増やし、2秒経つとSplash Form を閉じる
+        //elapsedTime変数を1秒ずつ増やし、2秒経つとSplash Form を閉じる
         private void Timer1_Tick(object sender, System.EventArgs e)
         {
-            TimeSpan cha = new System.TimeSpan(0, 0, 1);
-            startTime += cha;
+            elapsedTime += new TimeSpan(0, 0, 1);
 
             // TimeSpan prints as hh:mm:ss, so this matches after exactly two ticks of the 1000 ms
             // timer; if a tick were skipped past two seconds the text would never match again.
-            if (Convert.ToString(startTime) == "00:00:02")  // 2sに変更
+            if (Convert.ToString(elapsedTime) == "00:00:02")
             {
                 // Stopped before Close so no further tick fires on a closing form.
                 Timer1.Enabled = false;
@@ -173,8 +172,6 @@ namespace WTeXEdit2016
             Close();
         }
 
-
-        // to tidy spalash.cs
 
         /// <summary>
         /// The disposable container. It is necessary to dispose all the controls when disposing true passed
