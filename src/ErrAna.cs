@@ -310,7 +310,7 @@ namespace WTeXEdit2016
                         if (El != "")
                         {
                             gErrLine = Convert.ToInt32(El);
-                            gErrStr[27] = WTeXEdit2016.Program.Right(gErrStr[k], L - Ip - 1);
+                            gErrStr[27] = Program.Right(gErrStr[k], L - Ip - 1);
                         }
                         else
                         {
@@ -516,7 +516,7 @@ namespace WTeXEdit2016
         /// </summary>
         private static int IdErr(int iE, int i, int n1, int n2, string Em1, string Em3)
         {
-            string Ip = "";
+            string EmWd = "";
             string EmWd2;
             // Headers of the form "! LaTeX Error:" get the LaTeX prefix, all others " ! ".
             if (Program.Mid(gErrStr[i], 9, 6) == "Error:")
@@ -530,18 +530,18 @@ namespace WTeXEdit2016
 
             if (n1 == 0)
             {
-                Ip = "";
+                EmWd = "";
             }
             else if (n2 == 0)
             {
-                Ip = Program.Right(gErrStr[i], n1);
+                EmWd = Program.Right(gErrStr[i], n1);
             }
             else
             {
-                Ip = Program.Mid(gErrStr[i], n1, n2);
+                EmWd = Program.Mid(gErrStr[i], n1, n2);
             }
 
-            gErrStr[i] = EmWd2 + Em1 + Ip + Em3;
+            gErrStr[i] = EmWd2 + Em1 + EmWd + Em3;
 
             return iE;
         }

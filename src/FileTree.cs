@@ -242,8 +242,7 @@ namespace WTeXEdit2016
                     j++;
                     // ﾌｧｲﾙ種をｱｲｺﾝに反映させる
                     int i2 = getfiles.LastIndexOf('.') + 1;
-                    int le = getfiles.Length;
-                    FT = Program.Right(getfiles, le - i2);
+                    FT = Program.Right(getfiles, getfiles.Length - i2);
                     p = Program.Right(getfiles, getfiles.Length - pth.Length);
                     if (p.Substring(0, 1) == @"\" || p.Substring(0, 1) == "/")
                     {

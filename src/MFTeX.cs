@@ -323,17 +323,17 @@ namespace WTeXEdit2016
                 Fileclass.LoadRtfData(FName, i);
                 AddRecent(FName);
             }
-            // Mono の Enter / Leave は MDI の子では当てにならないので, Istr (RtfData に
+            // Mono の Enter / Leave は MDI の子では当てにならないので, RtfDataFocused (RtfData に
             // フォーカスがある間だけ真) をフォーカスの出入りでも合わせる.
-            doc.RtfData.GotFocus += (sender, e) => doc.Istr = true;
-            doc.RtfData.LostFocus += (sender, e) => doc.Istr = false;
+            doc.RtfData.GotFocus += (sender, e) => doc.RtfDataFocused = true;
+            doc.RtfData.LostFocus += (sender, e) => doc.RtfDataFocused = false;
             doc.Show();
             TabControl2.TabPages.Add(page);
             TabControl2.SelectedTab = page;
             TabControl2.Visible = true;
             DocReSize();
             doc.RtfData.Focus();
-            doc.Istr = doc.RtfData.Focused;
+            doc.RtfDataFocused = doc.RtfData.Focused;
             ToolButtons(true);
             MenuOnOff(true);
         }

@@ -15,7 +15,7 @@ namespace WTeXEdit2016
         /// True only while RtfData has focus, so text changes made while the box is not focused do
         /// not mark the document dirty.
         /// </summary>
-        public bool Istr;
+        public bool RtfDataFocused;
         private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ContextMenuStrip ContextMenuStrip1;
         private System.Windows.Forms.ToolStripMenuItem CutMn;
@@ -150,7 +150,7 @@ namespace WTeXEdit2016
         private void RtfData_TextChanged(Object eventSender, System.EventArgs eventArgs)
         {
             // The "* " prefix is added only on the first change, so it never appears twice.
-            if ((!Program.FState[Program.openDocIndex].Dirty) & Istr)
+            if ((!Program.FState[Program.openDocIndex].Dirty) & RtfDataFocused)
             {
                 Program.MFTeX.TabControl2.SelectedTab.Text = "* " + Program.MFTeX.TabControl2.SelectedTab.Text;
                 Program.FState[Program.openDocIndex].Dirty = true;
@@ -219,12 +219,12 @@ namespace WTeXEdit2016
 
         private void RtfData_Enter(Object eventSender, System.EventArgs eventArgs)
         {
-            Istr = true;
+            RtfDataFocused = true;
         }
 
         private void RtfData_Leave(Object eventSender, System.EventArgs eventArgs)
         {
-            Istr = false;
+            RtfDataFocused = false;
         }
 
         protected override void Dispose(Boolean Disposing)

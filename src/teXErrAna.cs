@@ -143,8 +143,8 @@ namespace WTeXEdit2016
             else
             {
                 InputPath = Program.AppPath() + "\\WTeXErr.txt";
-                ErrAna WTeXErrRead = new ErrAna();
-                WTeXErrRead.WTeXErrRead(InputPath);
+                ErrAna errAna = new ErrAna();
+                errAna.WTeXErrRead(InputPath);
             }
             Program.MFTeX.frmNote.Show();
         }
