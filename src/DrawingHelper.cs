@@ -26,10 +26,10 @@ namespace WTeXEdit2016 {
         private float arx;
         private float bry;
         // 回転中心ラベルと回転角テキストボックスの元の位置
-        private int hcpt;
-        private int hcpl;
-        private int httt;
-        private int httl;
+        private int centerPTop;
+        private int centerPLeft;
+        private int thetaTop;
+        private int thetaLeft;
         // どの描画ボタン(線, 円, 楕円, 図枠など)が有効になっているか
         private int ButtonNo;
         // 楕円を描く場合の3つの座標を入力する段階
@@ -135,10 +135,10 @@ namespace WTeXEdit2016 {
             PreButton = 0;
             // The original places of the label and box are saved because ReplBoxes moves them for
             // text entry and later puts them back.
-            hcpt = lblCenterP.Top;
-            hcpl = lblCenterP.Left;
-            httt = TxtTheta.Top;
-            httl = TxtTheta.Left;
+            centerPTop = lblCenterP.Top;
+            centerPLeft = lblCenterP.Left;
+            thetaTop = TxtTheta.Top;
+            thetaLeft = TxtTheta.Left;
             txtV[0] = txtV01;
             txtV[1] = txtV02;
             txtV[2] = txtV03;
@@ -196,36 +196,36 @@ namespace WTeXEdit2016 {
         }
 
         private void BtnDirectLine_Click(object sender, EventArgs e) {
-            StartDraw("直線を描きます.\u3000始点をボタンダウンで決め、ドラッグして、ボタンを放した位置が終点です.", 3);
+            StartDraw("直線を描きます.\u3000" + Mem, 3);
             BtnDirectLine.FlatStyle = FlatStyle.System;
         }
 
         private void BtnBreakLine_Click(object sender, EventArgs e) {
             // The rotation captions are restored in case text insertion had moved the boxes.
-            ReplBoxes("回転の中心座標(x, y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
-            StartDraw("破線を描きます.\u3000始点をボタンダウンで決め、ドラッグして、ボタンを放した位置が終点です.", 5);
+            ReplBoxes("回転の中心座標(x, y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
+            StartDraw("破線を描きます.\u3000" + Mem, 5);
             BtnBreakLine.FlatStyle = FlatStyle.System;
         }
 
         private void BtnBreakLine2_Click(object sender, EventArgs e) {
             CmdReNameOK.Text = "OK";
-            ReplBoxes("回転の中心座標(x, y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x, y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
             StartDraw("値9,値10に始点の座標(x1,y1)を、値11,値12に終点の座標(x2,y2)を入力し、OKを押します.", 11);
             PreButton = 11;
         }
 
         private void BtnArrowLine_Click(object sender, EventArgs e) {
-            StartDraw("矢印付きの線を描きます.\u3000始点をボタンダウンで決め、ドラッグして、ボタンを放した位置が終点です.", 4);
+            StartDraw("矢印付きの線を描きます.\u3000" + Mem, 4);
             BtnArrowLine.FlatStyle = FlatStyle.System;
         }
 
         private void BtnBreakArrowLine_Click(object sender, EventArgs e) {
-            StartDraw("矢印付きの破線を描きます.\u3000始点をボタンダウンで決め、ドラッグして、ボタンを放した位置が終点です.", 6);
+            StartDraw("矢印付きの破線を描きます.\u3000" + Mem, 6);
             BtnBreakArrowLine.FlatStyle = FlatStyle.System;
         }
 
         private void BtnBreakArrowLine2_Click(object sender, EventArgs e) {
-            ReplBoxes("回転の中心座標(x, y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x, y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
             CmdReNameOK.Text = "OK";
             StartDraw("値9,値10に始点の座標(x1,y1)を、値11,値12に終点の座標(x2,y2)を入力し、OKを押します.", 12);
             PreButton = 12;
@@ -260,7 +260,7 @@ namespace WTeXEdit2016 {
         }
 
         private void BtnPSInput_Click(object sender, EventArgs e) {
-            ReplBoxes("移動座標の増分(x,y)", hcpt, hcpl, 101, "", httt, httl, 55, false);
+            ReplBoxes("移動座標の増分(x,y)", centerPTop, centerPLeft, 101, "", thetaTop, thetaLeft, 55, false);
             StatusLabel1.Text = "移動する座標の増分を入力します.(単位はmm)";
             ButtonNo = 0;
             MessageBox.Show("移動座標の増分(x,y)を入力し、\r\n「平行移動」ボタンをクリックします.");
@@ -284,7 +284,7 @@ namespace WTeXEdit2016 {
                 lblTeXCommd.Text = ReMakeCom(pn);
             }
             StatusLabel1.Text = "平行移動計算しました.";
-            ReplBoxes("回転の中心座標(x,y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x,y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
             MessageBox.Show("右下の「書き込み」ボタンをクリックすると、\r\n平行移動後のコマンドをテキストに書き込みます.");
         }
 
@@ -298,7 +298,7 @@ namespace WTeXEdit2016 {
         }
 
         private void BtnRotInput_Click(object sender, EventArgs e) {
-            ReplBoxes("回転の中心座標(x, y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x, y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
             StatusLabel1.Text = "図形の回転角(度)の入力です。回転の中心座標(単位mm)は始点(\\put(x, y)で指定された点です.";
             ButtonNo = 0;
             // The rotation centre is the \put start point in 値1 and 値2, and it is locked so it
@@ -337,7 +337,7 @@ namespace WTeXEdit2016 {
                 return;
             }
             StatusLabel1.Text = "座標回転をしました.";
-            ReplBoxes("回転の中心座標(x,y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x,y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
             txtXp.Text = "";
             txtYp.Text = "";
             txtXp.Enabled = true;
@@ -364,7 +364,7 @@ namespace WTeXEdit2016 {
         private void CmdWriteOut_Click(object sender, EventArgs e) {
             // The command is written with a trailing space and line break.
             Program.ComInput(lblTeXCommd.Text + " \r\n", Color.Blue);
-            ReplBoxes("回転の中心座標(x,y)", hcpt, hcpl, 101, "回転角(度)", httt, httl, 55, true);
+            ReplBoxes("回転の中心座標(x,y)", centerPTop, centerPLeft, 101, "回転角(度)", thetaTop, thetaLeft, 55, true);
         }
 
         private void CmdReNameOK_Click(object sender, EventArgs e) {
@@ -585,7 +585,7 @@ namespace WTeXEdit2016 {
                 lblTeXCommd.Text = CharPut(g, x1, y1, 0);
                 // The boxes are moved back to their stored rotation-input positions and the text
                 // entry is emptied.
-                ReplBoxes("", hcpt, hcpl, 113, "", httt, httl, 46, true);
+                ReplBoxes("", centerPTop, centerPLeft, 113, "", thetaTop, thetaLeft, 46, true);
                 ButtonNo = 0;
                 BtnCharIns.FlatStyle = FlatStyle.Flat;
                 PictureBox1.Refresh();
